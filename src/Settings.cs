@@ -1,0 +1,116 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using System.Drawing;
+
+namespace CalbeRa
+{
+    public class Settings
+    {
+        [XmlIgnore]
+        public string EngineExeNamePrefix
+        {
+            get { return mEngineExeNamePrefix; }
+        }
+
+        string mEngineExeFullPath;
+        [XmlIgnore]
+        public string EngineExeFullPath
+        {
+            get { return mEngineExeFullPath; }
+            // Relative paths are resolved against the current working directory at assignment
+            // time.
+            private set { mEngineExeFullPath = Path.GetFullPath(value); }
+        }
+
+        [XmlIgnore]
+        public string EngineExeDirectory
+        {
+            get
+            {
+                string engineExePath = Path.GetDirectoryName(Program.Settings.EngineExeFullPath);
+                return engineExePath;
+            }
+        }
+
+        private static string mSettingsFileName = "CalbeRaSettings.xml";
+        private static string mEngineConfiguration = "_Release";
+        private static string mEngineExeNamePrefix = "DefenseGrid2";
+
+        public Settings()
+        {
+            // Yields the full path of "DefenseGrid2_Release.exe" in the current working directory.
+            mEngineExeFullPath = Path.GetFullPath(mEngineExeNamePrefix + mEngineConfiguration + ".exe");
+        }
+
+        /// <summary>
+        /// Writes settings to disk when the object is finalized, so changes are kept without an
+        /// explicit Save call; the save may show a message box from the finalizer thread.
+        /// </summary>
+        ~Settings()
+        {
+            Save();
+        }
+
+        /// <summary>
+        /// Not serialized, so the port is always 4000 regardless of the saved file.
+        /// </summary>
+        [XmlIgnore]
+        public UInt16 EngineInterfacePort = 4000;
+
+        public Rectangle MessageWindowBounds = Rectangle.Empty;
+
+        public void Apply()
+        {
+            // An empty rectangle means no saved layout; a 200 by 200 window at the origin is used
+            // instead.
+            if (MessageWindowBounds == Rectangle.Empty)
+                MessageWindowBounds = new Rectangle(0, 0, 200, 200);
+            Program.MessageWindow.Bounds = MessageWindowBounds;
+        }
+
+        public bool Save()
+        {
+            // Serializes to a temporary file first, so a failed write leaves the existing settings
+            // file untouched.
+            string tempFile = Path.GetTempFileName();
+            try
+            {
+                XmlSerializer serializer = new XmlSerializer(typeof(Settings));
+                TextWriter textWriter = new StreamWriter(tempFile);
+                serializer.Serialize(textWriter, this);
+                textWriter.Close();
+
+                // The permanent file sits in the current working directory, the same place Load
+                // looks by relative name.
+                string permFile = Directory.GetCurrentDirectory() + @"\" + mSettingsFileName;
+                // File.Move throws if the target exists, so the old file is deleted first.
+                if (File.Exists(permFile))
+                    File.Delete(permFile);
+
+                File.Move(tempFile, permFile);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Failed to save settings", MessageBoxButtons.OK);
+                return false;
+            }
+            return true;
+        }
+
+        public static Settings Load()
+        {
+            // A missing file gives defaults; a malformed file throws out of Deserialize.
+            if (File.Exists(mSettingsFileName))
+            {
+                FileStream fileStream = new FileStream(mSettingsFileName, FileMode.Open);
+                XmlSerializer serializer = new XmlSerializer(typeof(Settings));
+                Settings settings = (Settings)serializer.Deserialize(fileStream);
+                fileStream.Close();
+                return settings;
+            }
+            return new Settings();
+        }
+    }
+}
