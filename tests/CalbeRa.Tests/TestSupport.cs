@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using HPE;
+using HPE.PackFiles;
+using Xunit;
+
+// The engine link and the program's statics are shared, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CalbeRa.Tests
+{
+    /// <summary>
+    /// The engine end of the link, on a loopback port: EngineInterface connects to it as the editor
+    /// connects to the engine, and messages are read and written in the wire format.
+    /// </summary>
+    public sealed class FakeEngine : IDisposable
+    {
+        private readonly TcpListener mListener;
+        private readonly TcpClient mClient;
+        private readonly NetworkStream mStream;
+        private int mConnectedCount;
+
+        public int ConnectedCount { get { return mConnectedCount; } }
+
+        public FakeEngine()
+        {
+            mListener = new TcpListener(IPAddress.Loopback, 0);
+            mListener.Start();
+            EngineInterface.OnConnected += CountConnected;
+            EngineInterface.CloseAllConnections();
+            EngineInterface.OpenConnection("localhost", ((IPEndPoint)mListener.LocalEndpoint).Port);
+            var accept = mListener.AcceptTcpClientAsync();
+            Pump(() => accept.IsCompleted);
+            mClient = accept.Result;
+            mStream = mClient.GetStream();
+            mStream.ReadTimeout = 5000;
+            Pump(() => mConnectedCount > 0);
+        }
+
+        private void CountConnected(EngineInterface.ConnectdEventArgs e)
+        {
+            mConnectedCount++;
+        }
+
+        /// <summary>Runs EngineInterface.Update until the condition holds, for five seconds at most.</summary>
+        public static void Pump(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(5);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                EngineInterface.Update();
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Reads the next command the editor sent: its text and data.</summary>
+        public Tuple<string, byte[]> Read()
+        {
+            byte kind = ReadBytes(1)[0];
+            string text = Encoding.UTF8.GetString(ReadBytes(BitConverter.ToInt32(ReadBytes(4), 0)));
+            byte[] data = ReadBytes(BitConverter.ToInt32(ReadBytes(4), 0));
+            Assert.Equal(0, kind);
+            return Tuple.Create(text, data);
+        }
+
+        public string ReadText()
+        {
+            return Read().Item1;
+        }
+
+        /// <summary>Sends a message to the editor: kind 0 a command, 1 a log line.</summary>
+        public void Send(string text, byte[] data = null, byte kind = 0)
+        {
+            byte[] textBytes = Encoding.UTF8.GetBytes(text);
+            data = data ?? new byte[0];
+            var message = new MemoryStream();
+            message.WriteByte(kind);
+            message.Write(BitConverter.GetBytes(textBytes.Length), 0, 4);
+            message.Write(textBytes, 0, textBytes.Length);
+            message.Write(BitConverter.GetBytes(data.Length), 0, 4);
+            message.Write(data, 0, data.Length);
+            mStream.Write(message.ToArray(), 0, (int)message.Length);
+        }
+
+        private byte[] ReadBytes(int count)
+        {
+            byte[] buffer = new byte[count];
+            int read = 0;
+            while (read < count)
+            {
+                int n = mStream.Read(buffer, read, count - read);
+                if (n == 0)
+                    throw new EndOfStreamException();
+                read += n;
+            }
+            return buffer;
+        }
+
+        public void Dispose()
+        {
+            EngineInterface.OnConnected -= CountConnected;
+            EngineInterface.CloseAllConnections();
+            mClient.Close();
+            mListener.Stop();
+        }
+    }
+
+    /// <summary>Sets up what Program.Main sets up before it builds the main form.</summary>
+    public static class TestApp
+    {
+        /// <summary>
+        /// Builds the main form as Program.Main does, with the pack files of packDirectory (none when
+        /// null) and the engine path pointing at no file, so that no engine is started.
+        /// </summary>
+        public static MainForm CreateMainForm(string packDirectory = null)
+        {
+            string workingDirectory = Directory.GetCurrentDirectory();
+            string empty = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(empty);
+            Directory.SetCurrentDirectory(empty);
+            Settings settings = new Settings();
+            Directory.SetCurrentDirectory(workingDirectory);
+            SetProgramProperty("Settings", settings);
+
+            PackFileManager manager = new PackFileManager();
+            manager.PackFileReader = new PackFileReader((packDirectory ?? empty) + Path.DirectorySeparatorChar, false);
+            manager.AddExistingPackFileSets();
+            SetProgramProperty("PackFileManager", manager);
+            return new MainForm("");
+        }
+
+        private static void SetProgramProperty(string name, object value)
+        {
+            typeof(MainForm).Assembly.GetType("CalbeRa.Program").GetProperty(name, BindingFlags.Public | BindingFlags.Static).SetValue(null, value);
+        }
+    }
+}
