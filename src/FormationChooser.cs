@@ -5,34 +5,96 @@ namespace CalbeRa
 {
     public partial class FormationChooser : UserControl
     {
-        public string SelectedFormation { get; set; }
-        public int FormationQuantity { get; set; }
-        public float FormationSpawnInterval { get; set; }
-        public float DelayBetweenFormations { get; set; }
-        public string FormationEntrySpawn { get; set; }
-        public string FormationExitSpawn { get; set; }
+        public FormationChooser()
+        {
+            InitializeComponent();
 
-        public MobDescription SelectedMobTypeA { get; set; }
-        public MobDescription SelectedMobTypeB { get; set; }
-        public MobDescription SelectedMobTypeC { get; set; }
-        public MobDescription SelectedMobTypeD { get; set; }
-        public float MobHealthScaleTypeA { get; set; }
-        public float MobHealthScaleTypeB { get; set; }
-        public float MobHealthScaleTypeC { get; set; }
-        public float MobHealthScaleTypeD { get; set; }
-        public float SubMobSpawnIntervalTypeA { get; set; }
-        public float SubMobSpawnIntervalTypeB { get; set; }
-        public float SubMobSpawnIntervalTypeC { get; set; }
-        public float SubMobSpawnIntervalTypeD { get; set; }
-        public float SubMobSpawnDelayA { get; set; }
-        public float SubMobSpawnDelayB { get; set; }
-        public float SubMobSpawnDelayC { get; set; }
-        public float SubMobSpawnDelayD { get; set; }
+            mFormationComboBox.Items.AddRange(ScriptEditorWindow.FormationTypes.Formations.ToArray());
+            if (mFormationComboBox.Items.Count > 0)
+                mFormationComboBox.SelectedIndex = 0;
+        }
 
-        public SerializableList<string> GetSubMobTypes(string letter) { return null; }
-        public SerializableList<int> GetSubMobCounts(string letter) { return null; }
-        public SerializableList<float> GetSubMobHealthScales(string letter) { return null; }
-        public MobAbility GetMobAbility(string letter) { return MobAbility.MobAbility_None; }
-        public void SetSubMobs(string letter, SerializableList<int> counts, SerializableList<float> healthScales, SerializableList<string> types) { }
+        public string SelectedFormation
+        {
+            get { return (string)mFormationComboBox.SelectedItem; }
+            set { mFormationComboBox.SelectedItem = value; }
+        }
+
+        // Text that does not parse is reset to the designer default in the box, and that default is
+        // returned, as MobChooser does.
+        public int FormationQuantity
+        {
+            get { int mValue; if (int.TryParse(mFormationQuantity.Text, out mValue)) return mValue; else { mValue = 1; mFormationQuantity.Text = mValue.ToString(); return mValue; } }
+            set { mFormationQuantity.Text = value.ToString(); }
+        }
+
+        public float FormationSpawnInterval
+        {
+            get { float mValue; if (float.TryParse(mFormationSpawnInterval.Text, out mValue)) return mValue; else { mValue = 1; mFormationSpawnInterval.Text = mValue.ToString(); return mValue; } }
+            set { mFormationSpawnInterval.Text = value.ToString(); }
+        }
+
+        public float DelayBetweenFormations
+        {
+            get { float mValue; if (float.TryParse(mDelayBetweenFormations.Text, out mValue)) return mValue; else { mValue = 1; mDelayBetweenFormations.Text = mValue.ToString(); return mValue; } }
+            set { mDelayBetweenFormations.Text = value.ToString(); }
+        }
+
+        public string FormationEntrySpawn
+        {
+            get { return mFormationEntrySpawn.Text; }
+            set { mFormationEntrySpawn.Text = value; }
+        }
+
+        public string FormationExitSpawn
+        {
+            get { return mFormationExitSpawn.Text; }
+            set { mFormationExitSpawn.Text = value; }
+        }
+
+        public MobDescription SelectedMobTypeA { get { return mMobChooserA.SelectedMob; } set { mMobChooserA.SelectedMob = value; } }
+        public MobDescription SelectedMobTypeB { get { return mMobChooserB.SelectedMob; } set { mMobChooserB.SelectedMob = value; } }
+        public MobDescription SelectedMobTypeC { get { return mMobChooserC.SelectedMob; } set { mMobChooserC.SelectedMob = value; } }
+        public MobDescription SelectedMobTypeD { get { return mMobChooserD.SelectedMob; } set { mMobChooserD.SelectedMob = value; } }
+        public float MobHealthScaleTypeA { get { return mMobChooserA.HealthScale; } set { mMobChooserA.HealthScale = value; } }
+        public float MobHealthScaleTypeB { get { return mMobChooserB.HealthScale; } set { mMobChooserB.HealthScale = value; } }
+        public float MobHealthScaleTypeC { get { return mMobChooserC.HealthScale; } set { mMobChooserC.HealthScale = value; } }
+        public float MobHealthScaleTypeD { get { return mMobChooserD.HealthScale; } set { mMobChooserD.HealthScale = value; } }
+        public float SubMobSpawnIntervalTypeA { get { return mMobChooserA.SubSpawnInterval; } set { mMobChooserA.SubSpawnInterval = value; } }
+        public float SubMobSpawnIntervalTypeB { get { return mMobChooserB.SubSpawnInterval; } set { mMobChooserB.SubSpawnInterval = value; } }
+        public float SubMobSpawnIntervalTypeC { get { return mMobChooserC.SubSpawnInterval; } set { mMobChooserC.SubSpawnInterval = value; } }
+        public float SubMobSpawnIntervalTypeD { get { return mMobChooserD.SubSpawnInterval; } set { mMobChooserD.SubSpawnInterval = value; } }
+        public float SubMobSpawnDelayA { get { return mMobChooserA.SubSpawnDelay; } set { mMobChooserA.SubSpawnDelay = value; } }
+        public float SubMobSpawnDelayB { get { return mMobChooserB.SubSpawnDelay; } set { mMobChooserB.SubSpawnDelay = value; } }
+        public float SubMobSpawnDelayC { get { return mMobChooserC.SubSpawnDelay; } set { mMobChooserC.SubSpawnDelay = value; } }
+        public float SubMobSpawnDelayD { get { return mMobChooserD.SubSpawnDelay; } set { mMobChooserD.SubSpawnDelay = value; } }
+
+        public SerializableList<string> GetSubMobTypes(string letter) { return GetMobChooser(letter).GetSubMobTypes(); }
+        public SerializableList<int> GetSubMobCounts(string letter) { return GetMobChooser(letter).GetSubMobCounts(); }
+        public SerializableList<float> GetSubMobHealthScales(string letter) { return GetMobChooser(letter).GetSubMobHealthScales(); }
+        public MobAbility GetMobAbility(string letter) { return GetMobChooser(letter).GetMobAbility(); }
+
+        public void SetSubMobs(string letter, SerializableList<int> counts, SerializableList<float> healthScales, SerializableList<string> types)
+        {
+            GetMobChooser(letter).SetSubMobs(counts, healthScales, types);
+        }
+
+        // letter is one of "A" to "D", the letters of a formation name.
+        private MobChooser GetMobChooser(string letter)
+        {
+            switch (letter)
+            {
+                case "A":
+                    return mMobChooserA;
+                case "B":
+                    return mMobChooserB;
+                case "C":
+                    return mMobChooserC;
+                case "D":
+                    return mMobChooserD;
+                default:
+                    return null;
+            }
+        }
     }
 }

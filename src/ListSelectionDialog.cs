@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
@@ -7,6 +8,35 @@ namespace CalbeRa
     {
         public int selectedIndex = -1;
 
-        public void populateList(List<string> items) { }
+        public ListSelectionDialog()
+        {
+            InitializeComponent();
+        }
+
+        public void populateList(List<string> items)
+        {
+            mListBox.Items.Clear();
+            mListBox.Items.AddRange(items.ToArray());
+        }
+
+        // OK and a double-click on a row both close the dialog with OK, but only when a row is chosen.
+        private void ChooseSelectedItem()
+        {
+            if (mListBox.SelectedIndex == -1)
+                return;
+
+            selectedIndex = mListBox.SelectedIndex;
+            DialogResult = DialogResult.OK;
+        }
+
+        private void mOkButton_Click(object sender, EventArgs e)
+        {
+            ChooseSelectedItem();
+        }
+
+        private void mListBox_DoubleClick(object sender, EventArgs e)
+        {
+            ChooseSelectedItem();
+        }
     }
 }

@@ -4,7 +4,12 @@ namespace CalbeRa
 {
     public partial class MessageBoxWithFlag : Form
     {
-        public Label Label { get; } = new Label();
-        public CheckBox CheckBox { get; } = new CheckBox();
+        public MessageBoxWithFlag()
+        {
+            InitializeComponent();
+        }
+
+        public Label Label { get { return mLabel; } }
+        public CheckBox CheckBox { get { return mCheckBox; } }
     }
 }

@@ -4,6 +4,15 @@ namespace CalbeRa
 {
     public partial class SimpleTextInputBox : Form
     {
-        public string InputText { get; set; } = "";
+        public SimpleTextInputBox()
+        {
+            InitializeComponent();
+        }
+
+        public string InputText
+        {
+            get { return mInputTextBox.Text; }
+            set { mInputTextBox.Text = value; }
+        }
     }
 }
