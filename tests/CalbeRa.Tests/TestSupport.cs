@@ -126,7 +126,11 @@ namespace CalbeRa.Tests
             Directory.CreateDirectory(empty);
             Directory.SetCurrentDirectory(empty);
             Settings settings = new Settings();
+            // Program.Main opens the Output before it builds the form; its log file goes here.
+            Output output = new Output("CalbeRa_");
             Directory.SetCurrentDirectory(workingDirectory);
+            typeof(MainForm).Assembly.GetType("CalbeRa.Program").GetField("mOutput", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, output);
+            EngineInterface.Output = output;
             SetProgramProperty("Settings", settings);
 
             PackFileManager manager = new PackFileManager();

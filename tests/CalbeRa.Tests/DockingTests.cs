@@ -1,0 +1,150 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using HPE;
+using Xunit;
+
+namespace CalbeRa.Tests
+{
+    public class DockingTests
+    {
+        private class Pane : DockableWindow
+        {
+            public void DoubleClickTitleBar()
+            {
+                Message m = Message.Create(Handle, 0xA3, (IntPtr)2, IntPtr.Zero);
+                WndProc(ref m);
+            }
+        }
+
+        private static DockableContainerForm NewContainer()
+        {
+            DockableContainerForm container = new DockableContainerForm();
+            container.ClientSize = new Size(1000, 700);
+            container.LeftDockWidth = 250;
+            return container;
+        }
+
+        private static Pane Add(DockableContainerForm container, DockStyle dock, int dockSize = 0)
+        {
+            Pane pane = (Pane)container.CreateDockableWindow<Pane>(dock, dock, container);
+            if (dockSize != 0)
+                pane.dockSize = dockSize;
+            pane.Show();
+            return pane;
+        }
+
+        private static Rectangle Area(DockableContainerForm container)
+        {
+            Application.DoEvents();
+            return container.Controls.OfType<MdiClient>().First().ClientRectangle;
+        }
+
+        [Fact]
+        public void PanesFillTheirStripsAndKeepTheLayoutWhenHiddenOrResized()
+        {
+            using (DockableContainerForm container = NewContainer())
+            {
+                Pane left = Add(container, DockStyle.Left);
+                Pane bottom1 = Add(container, DockStyle.Bottom, 300);
+                Pane bottom2 = Add(container, DockStyle.Bottom, 150);
+                Pane fill = Add(container, DockStyle.Fill);
+                container.Show();
+                Rectangle a = Area(container);
+
+                Assert.Equal(new Rectangle(0, 0, 250, a.Height), left.Bounds);
+                Assert.Equal(new Rectangle(250, a.Height - 200, 300, 200), bottom1.Bounds);
+                Assert.Equal(new Rectangle(550, a.Height - 200, 150, 200), bottom2.Bounds);
+                Assert.Equal(new Rectangle(250, 0, a.Width - 250, a.Height - 200), fill.Bounds);
+
+                bottom1.Hide();
+                Assert.Equal(250, bottom2.Left);
+                left.Hide();
+                container.ClientSize = new Size(1200, 800);
+                a = Area(container);
+                Assert.Equal(new Rectangle(0, 0, a.Width, a.Height - 200), fill.Bounds);
+            }
+        }
+
+        [Fact]
+        public void ToggleDockTwiceAndTitleBarDoubleClicksReturnAPaneToItsSide()
+        {
+            using (DockableContainerForm container = NewContainer())
+            {
+                Pane bottom = Add(container, DockStyle.Bottom, 300);
+                Pane fill = Add(container, DockStyle.Fill);
+                container.Show();
+                Rectangle docked = bottom.Bounds;
+
+                bottom.ToggleDock();
+                Assert.Equal(DockStyle.None, bottom.GetDockStyle());
+                Assert.Equal(Area(container).Size, fill.Size);
+                bottom.ToggleDock();
+                Assert.Equal(DockStyle.Bottom, bottom.GetDockStyle());
+                Assert.Equal(docked, bottom.Bounds);
+
+                bottom.DoubleClickTitleBar();
+                Assert.Equal(DockStyle.Bottom, bottom.GetDockStyle());
+                bottom.TitleBarDockingEnabled = true;
+                bottom.DoubleClickTitleBar();
+                Assert.Equal(DockStyle.None, bottom.GetDockStyle());
+                bottom.DoubleClickTitleBar();
+                Assert.Equal(docked, bottom.Bounds);
+            }
+        }
+
+        [Fact]
+        public void UndockablePaneStaysDockedAndAnUnmovablePaneGoesBack()
+        {
+            using (DockableContainerForm container = NewContainer())
+            {
+                Pane fill = Add(container, DockStyle.Fill);
+                Pane left = Add(container, DockStyle.Left);
+                container.Show();
+                Rectangle place = left.Bounds;
+
+                fill.IsUndockable = false;
+                fill.ToggleDock();
+                Assert.Equal(DockStyle.Fill, fill.GetDockStyle());
+
+                left.Location = new Point(100, 100);
+                Assert.Equal(new Point(100, 100), left.Location);
+                left.TitleBarWindowMoveEnabled = false;
+                left.Location = new Point(120, 120);
+                Assert.Equal(place, left.Bounds);
+            }
+        }
+
+        [Fact]
+        public void OutputWritesALineToItsFileAndToItsTextBoxOnUpdate()
+        {
+            string workingDirectory = Directory.GetCurrentDirectory();
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            try
+            {
+                Directory.SetCurrentDirectory(dir);
+                Output output = new Output("Test_");
+                Directory.SetCurrentDirectory(workingDirectory);
+                output.WriteLine("engine started");
+                output.Update();
+
+                string file = Directory.GetFiles(dir, "Test_*.log").Single();
+                Assert.EndsWith(" engine started", File.ReadAllLines(file).Single());
+                using (TextBox textBox = new TextBox())
+                {
+                    output.TextBox = textBox;
+                    output.Update();
+                    Assert.Equal(File.ReadAllText(file), textBox.Text);
+                }
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(workingDirectory);
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+}
