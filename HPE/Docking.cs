@@ -31,7 +31,8 @@ namespace HPE
         public DockableWindow CreateDockableWindow<T>(DockStyle dock, DockStyle dockSide, Form owner) where T : DockableWindow, new()
         {
             // Floating panes stay MDI children too: Mono cannot take a form out of an MDI container
-            // once it is in, so a floating pane is simply one the layout leaves alone.
+            // once it is in, so a floating pane is simply one the layout leaves alone, and the
+            // owner (the container in every call) needs no setting.
             T window = new T();
             window.MdiParent = this;
             // Without a manual position Mono cascades the children when the container is shown.
@@ -51,28 +52,21 @@ namespace HPE
             LayoutWindows();
         }
 
-        protected override void OnMdiChildActivate(EventArgs e)
-        {
-            base.OnMdiChildActivate(e);
-            // Activating a docked pane raises it above the others; floating panes are raised again
-            // afterwards so that they stay over the docked ones.
-            if (!IsHandleCreated)
-                return;
-            foreach (DockableWindow window in mWindows)
-            {
-                if (window.mDockStyle == DockStyle.None && window.Visible && window != ActiveMdiChild)
-                    BeginInvoke(new MethodInvoker(window.BringToFront));
-            }
-        }
-
         private void OnLayoutChanged(object sender, EventArgs e)
         {
             LayoutWindows();
         }
 
-        internal Rectangle DockArea
+        /// <summary>
+        /// Where a pane goes when it floats: the bottom right corner, as big as it would be in the
+        /// bottom strip. That corner is free unless the bottom strip is full, and a floating pane
+        /// there stays visible while the Fill pane is the active one: under Mono the active MDI
+        /// child is always the topmost, so a pane floating over the Fill pane would be hidden.
+        /// </summary>
+        internal Rectangle FloatingBounds(DockableWindow window)
         {
-            get { return mMdiClient.ClientRectangle; }
+            Rectangle area = mMdiClient.ClientRectangle;
+            return new Rectangle(area.Right - window.dockSize, area.Bottom - mBottomDockHeight, window.dockSize, mBottomDockHeight);
         }
 
         internal void LayoutWindows()
@@ -81,7 +75,7 @@ namespace HPE
                 return;
             mLayingOut = true;
 
-            Rectangle rest = DockArea;
+            Rectangle rest = mMdiClient.ClientRectangle;
             List<DockableWindow> left = VisibleDocked(DockStyle.Left);
             List<DockableWindow> bottom = VisibleDocked(DockStyle.Bottom);
 
@@ -120,11 +114,13 @@ namespace HPE
     /// <summary>A pane of a DockableContainerForm.</summary>
     public class DockableWindow : Form
     {
+        private const int WM_NCLBUTTONUP = 0xA2;
         private const int WM_NCLBUTTONDBLCLK = 0xA3;
         private const int HTCAPTION = 2;
 
         internal DockStyle mDockStyle = DockStyle.None;
         internal DockStyle mDockSide = DockStyle.None;
+        private bool mToggleDockOnButtonUp = false;
 
         public int dockSize { get; set; }
         public bool IsUndockable { get; set; } = true;
@@ -144,10 +140,7 @@ namespace HPE
                 if (!IsUndockable)
                     return;
                 mDockStyle = DockStyle.None;
-                // A pane floats at the top right of the container's free area, at its own size.
-                Rectangle area = DockContainer.DockArea;
-                Location = new Point(area.Right - Width, area.Top);
-                BringToFront();
+                Bounds = DockContainer.FloatingBounds(this);
             }
             else
             {
@@ -164,13 +157,20 @@ namespace HPE
         protected override void WndProc(ref Message m)
         {
             // Mono and Windows both send the double-click on the title bar here, with the caption
-            // hit code; it would otherwise maximize the pane.
+            // hit code; it would otherwise maximize the pane. The pane moves only once the button-up
+            // that follows has been handled: Mono matches that button-up against the title bar
+            // buttons at the pane's new size and place, and could find the close button there.
             if (m.Msg == WM_NCLBUTTONDBLCLK && m.WParam.ToInt32() == HTCAPTION && TitleBarDockingEnabled)
             {
-                ToggleDock();
+                mToggleDockOnButtonUp = true;
                 return;
             }
             base.WndProc(ref m);
+            if (m.Msg == WM_NCLBUTTONUP && mToggleDockOnButtonUp)
+            {
+                mToggleDockOnButtonUp = false;
+                ToggleDock();
+            }
         }
 
         protected override void OnLocationChanged(EventArgs e)
