@@ -51,7 +51,6 @@ namespace CalbeRa
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Name = "MessageWindow";
             this.Text = "MessageWindow";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MessageWindow_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
 

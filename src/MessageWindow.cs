@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using HPE;
 
@@ -15,16 +14,6 @@ namespace CalbeRa
         public MessageWindow()
         {
             InitializeComponent();
-        }
-
-        private void MessageWindow_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            // The editor is closing: the settings keep this pane's bounds and are saved.
-            if (e.CloseReason == CloseReason.MdiFormClosing)
-            {
-                Program.Settings.MessageWindowBounds = Bounds;
-                Program.Settings.Save();
-            }
         }
     }
 }
