@@ -14,8 +14,10 @@ namespace CalbeRa.Tests
         {
             public void DoubleClickTitleBar()
             {
-                Message m = Message.Create(Handle, 0xA3, (IntPtr)2, IntPtr.Zero);
-                WndProc(ref m);
+                Message down = Message.Create(Handle, 0xA3, (IntPtr)2, IntPtr.Zero);
+                WndProc(ref down);
+                Message up = Message.Create(Handle, 0xA2, (IntPtr)2, IntPtr.Zero);
+                WndProc(ref up);
             }
         }
 
@@ -40,6 +42,27 @@ namespace CalbeRa.Tests
         {
             Application.DoEvents();
             return container.Controls.OfType<MdiClient>().First().ClientRectangle;
+        }
+
+        [Fact]
+        public void MainFormStartsWithItsPanesInPlaceAndReportsAMissingEngine()
+        {
+            using (MainForm form = TestApp.CreateMainForm())
+            {
+                form.Show();
+                Rectangle a = Area(form);
+
+                Assert.Equal(new Rectangle(0, 0, 250, a.Height), form.BlockWindow.Bounds);
+                Assert.Equal(new Rectangle(250, 0, a.Width - 250, a.Height - 200), form.EngineWindow.Bounds);
+                Assert.Equal(new[] { 250, 250 + form.PropertyWindow.Width, 250 + form.PropertyWindow.Width + 325 },
+                    new DockableWindow[] { form.PropertyWindow, form.SelectionGroupingWindow, form.SelectionFilterWindow }.Select(w => w.Left));
+                Assert.Equal(DockStyle.None, form.WorldAssetsWindow.GetDockStyle());
+                Assert.False(form.MessageWindow.Visible);
+
+                EngineInterface.Output.TextBox = form.MessageWindow.TextBox;
+                EngineInterface.Output.Update();
+                Assert.Contains("Engine not found", form.MessageWindow.TextBox.Text);
+            }
         }
 
         [Fact]
@@ -79,8 +102,10 @@ namespace CalbeRa.Tests
                 Rectangle docked = bottom.Bounds;
 
                 bottom.ToggleDock();
+                Rectangle a = Area(container);
                 Assert.Equal(DockStyle.None, bottom.GetDockStyle());
-                Assert.Equal(Area(container).Size, fill.Size);
+                Assert.Equal(a.Size, fill.Size);
+                Assert.Equal(new Rectangle(a.Right - 300, a.Bottom - 200, 300, 200), bottom.Bounds);
                 bottom.ToggleDock();
                 Assert.Equal(DockStyle.Bottom, bottom.GetDockStyle());
                 Assert.Equal(docked, bottom.Bounds);
