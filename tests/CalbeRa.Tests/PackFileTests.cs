@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using FreeImageAPI;
+using HPE;
+using HPE.PackFiles;
+using Xunit;
+
+namespace CalbeRa.Tests
+{
+    public class PackFileTests
+    {
+        /// <summary>Writes a .pack (zip) holding the entries into a new directory and returns the directory.</summary>
+        private static string WritePack(Dictionary<string, byte[]> entries)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            using (ZipArchive zip = ZipFile.Open(Path.Combine(dir, "test.pack"), ZipArchiveMode.Create))
+            {
+                foreach (KeyValuePair<string, byte[]> entry in entries)
+                {
+                    using (Stream stream = zip.CreateEntry(entry.Key).Open())
+                    {
+                        stream.Write(entry.Value, 0, entry.Value.Length);
+                    }
+                }
+            }
+            return dir;
+        }
+
+        /// <summary>An image asset: tag byte 0, then an uncompressed 32-bit DDS, red at the top left, blue elsewhere.</summary>
+        private static byte[] DdsAsset(int width, int height)
+        {
+            var writer = new BinaryWriter(new MemoryStream());
+            writer.Write((byte)0);
+            writer.Write(0x20534444); // "DDS "
+            int[] header = new int[31];
+            header[0] = 124; header[1] = 0x100F; header[2] = height; header[3] = width; header[4] = width * 4;
+            header[18] = 32; header[19] = 0x41; header[21] = 32;
+            header[22] = 0x00FF0000; header[23] = 0x0000FF00; header[24] = 0x000000FF; header[25] = unchecked((int)0xFF000000);
+            header[26] = 0x1000;
+            foreach (int value in header)
+                writer.Write(value);
+            for (int i = 0; i < width * height; i++)
+                writer.Write(i == 0 ? unchecked((int)0xFFFF0000) : unchecked((int)0xFF0000FF));
+            return ((MemoryStream)writer.BaseStream).ToArray();
+        }
+
+        [Fact]
+        public void DdsDecodesToBitmapOfItsSizeTopRowFirstAndNonImageIsNull()
+        {
+            byte[] asset = DdsAsset(3, 2);
+            FIBITMAP dib = FreeImage.LoadFromStream(new MemoryStream(asset, 1, asset.Length - 1));
+            Assert.False(dib.IsNull);
+            Bitmap bitmap = FreeImage.GetBitmap(dib);
+            FreeImage.Unload(dib);
+            Assert.Equal(new Size(3, 2), bitmap.Size);
+            Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(0, 0).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(0, 1).ToArgb());
+
+            Assert.True(FreeImage.LoadFromStream(new MemoryStream(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 })).IsNull);
+        }
+
+        [Fact]
+        public void ChildFilesMatchPathOrNameCaseInsensitivelyAndByWildcard()
+        {
+            string dir = WritePack(new Dictionary<string, byte[]>
+            {
+                { "Assets/Text/Main.StringTable", new byte[] { 7 } },
+                { "Assets/Blocks/road1.dds", new byte[0] },
+                { "Assets/Blocks/road22.dds", new byte[0] },
+            });
+            PackFileManager manager = new PackFileManager();
+            manager.PackFileReader = new PackFileReader(dir + Path.DirectorySeparatorChar, false);
+            manager.AddExistingPackFileSets();
+
+            Assert.Equal(new byte[] { 7 }, manager.FindChildFilesByName("*.stringtable").Single().GetContents());
+            Assert.Single(manager.FindChildFilesByName("assets/text/main.stringtable"));
+            Assert.Single(manager.FindChildFilesByName("ROAD?.dds"));
+            Assert.Equal(2, manager.FindChildFilesByName("Assets/*/road*").Count);
+            Assert.Empty(manager.FindChildFilesByName("road.dds"));
+            Directory.Delete(dir, true);
+        }
+    }
+}
