@@ -50,6 +50,38 @@ namespace CalbeRa.Tests
         }
 
         [Fact]
+        public void StringTableInPackIsOfferedAsLanguageZeroKeys()
+        {
+            HPSerializationContext context = new HPSerializationContext();
+            HPStream table = new HPStream();
+            long time = 0;
+            uint count = 2;
+            HPSerializable.SerializeBegin(context, table, true);
+            HPSerializable.Serialize(context, table, true, ref time);
+            HPSerializable.Serialize(context, table, true, ref count);
+            for (uint language = 0; language < count; language++)
+            {
+                uint id = language;
+                uint size = 1;
+                string key = "LevelName";
+                string value = language == 0 ? "Sunrise" : "Aube";
+                HPSerializable.Serialize(context, table, true, ref id);
+                HPSerializable.Serialize(context, table, true, ref size);
+                HPSerializable.Serialize(context, table, true, ref key);
+                HPSerializable.Serialize(context, table, true, ref value);
+            }
+            HPSerializable.SerializeEnd(context, table, true);
+            string dir = WritePack(new Dictionary<string, byte[]> { { "Text/English.StringTable", table.ToArray() } });
+
+            using (MainForm form = TestApp.CreateMainForm(dir))
+            {
+                HPStringPair pair = Assert.Single(MainForm.GetStringTableValues(null, null, 0));
+                Assert.Equal("$LevelName", pair.mKey);
+                Assert.Equal("Sunrise", pair.mValue);
+            }
+        }
+
+        [Fact]
         public void DdsDecodesToBitmapOfItsSizeTopRowFirstAndNonImageIsNull()
         {
             byte[] asset = DdsAsset(3, 2);
