@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 
 namespace HPE
 {
@@ -29,29 +33,156 @@ namespace HPE
 
         public static Output Output { get; set; }
 
+        private static string mHost;
+        private static int mPort;
+        private static Socket mSocket;
+        private static IAsyncResult mConnecting;
+        private static bool mConnected;
+        private static List<byte> mReceived = new List<byte>();
+
+        /// <summary>Records the engine's address; Update connects to it.</summary>
         public static void OpenConnection(string host, int port)
         {
-            throw new NotImplementedException();
+            mHost = host;
+            mPort = port;
         }
 
         public static void CloseAllConnections()
         {
-            throw new NotImplementedException();
+            Close();
+            mHost = null;
         }
 
+        /// <summary>
+        /// Called every 100 ms on the UI thread: starts a connection when there is none (without
+        /// waiting for it), raises OnConnected once it is up, and raises CommandMessageReceived for
+        /// each whole message that has arrived.
+        /// </summary>
         public static void Update()
         {
-            throw new NotImplementedException();
+            if (mHost == null)
+                return;
+
+            if (mSocket == null)
+            {
+                IPAddress address = Dns.GetHostAddresses(mHost).First(a => a.AddressFamily == AddressFamily.InterNetwork);
+                mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                mConnecting = mSocket.BeginConnect(address, mPort, null, null);
+            }
+
+            if (!mConnected)
+            {
+                if (!mConnecting.IsCompleted)
+                    return;
+                try
+                {
+                    mSocket.EndConnect(mConnecting);
+                }
+                catch (SocketException)
+                {
+                    // Nothing listens yet: try again on the next update.
+                    Close();
+                    return;
+                }
+                mConnected = true;
+                if (OnConnected != null)
+                    OnConnected(new ConnectdEventArgs());
+                if (!mConnected)
+                    return;
+            }
+
+            try
+            {
+                // Readable with nothing to read means the engine closed its end.
+                if (mSocket.Poll(0, SelectMode.SelectRead) && mSocket.Available == 0)
+                {
+                    Drop();
+                    return;
+                }
+                while (mSocket.Available > 0)
+                {
+                    byte[] buffer = new byte[mSocket.Available];
+                    int count = mSocket.Receive(buffer);
+                    mReceived.AddRange(buffer.Take(count));
+                }
+            }
+            catch (SocketException)
+            {
+                Drop();
+                return;
+            }
+
+            // Each message leaves the buffer before it is handled, so a handler that runs the
+            // message loop (a message box) may call Update again.
+            while (mReceived.Count >= 9)
+            {
+                int textLength = BitConverter.ToInt32(mReceived.GetRange(1, 4).ToArray(), 0);
+                if (mReceived.Count < 9 + textLength)
+                    break;
+                int dataLength = BitConverter.ToInt32(mReceived.GetRange(5 + textLength, 4).ToArray(), 0);
+                if (mReceived.Count < 9 + textLength + dataLength)
+                    break;
+                byte kind = mReceived[0];
+                string text = Encoding.UTF8.GetString(mReceived.GetRange(5, textLength).ToArray());
+                byte[] data = mReceived.GetRange(9 + textLength, dataLength).ToArray();
+                mReceived.RemoveRange(0, 9 + textLength + dataLength);
+
+                if (kind == 1)
+                {
+                    Output?.WriteLine(text);
+                }
+                else if (CommandMessageReceived != null)
+                {
+                    CommandMessageReceived(new MessageReceivedEventArgs { Text = text, Data = data });
+                }
+            }
         }
 
         public static void Shutdown()
         {
-            throw new NotImplementedException();
+            CloseAllConnections();
+        }
+
+        private static void Close()
+        {
+            if (mSocket != null)
+                mSocket.Close();
+            mSocket = null;
+            mConnecting = null;
+            mConnected = false;
+            mReceived.Clear();
+        }
+
+        private static void Drop()
+        {
+            Close();
+            Output?.WriteLine("Lost the link to the engine; reconnecting.");
         }
 
         private static void SendMessage(string text, byte[] data)
         {
-            throw new NotImplementedException();
+            if (!mConnected)
+            {
+                Output?.WriteLine("No link to the engine; dropped: " + text);
+                return;
+            }
+
+            byte[] textBytes = Encoding.UTF8.GetBytes(text);
+            data = data ?? new byte[0];
+            var message = new MemoryStream();
+            message.WriteByte(0);
+            message.Write(BitConverter.GetBytes(textBytes.Length), 0, 4);
+            message.Write(textBytes, 0, textBytes.Length);
+            message.Write(BitConverter.GetBytes(data.Length), 0, 4);
+            message.Write(data, 0, data.Length);
+            try
+            {
+                mSocket.Send(message.ToArray());
+            }
+            catch (SocketException)
+            {
+                Drop();
+            }
         }
 
         /// <summary>Sends the command with its arguments separated by spaces, bools as 1/0.</summary>

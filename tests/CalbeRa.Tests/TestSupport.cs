@@ -75,8 +75,11 @@ namespace CalbeRa.Tests
             return Read().Item1;
         }
 
-        /// <summary>Sends a message to the editor: kind 0 a command, 1 a log line.</summary>
-        public void Send(string text, byte[] data = null, byte kind = 0)
+        /// <summary>
+        /// Sends a message to the editor: kind 0 a command, 1 a log line. With split, the first split
+        /// bytes are written alone and EngineInterface.Update runs before the rest is written.
+        /// </summary>
+        public void Send(string text, byte[] data = null, byte kind = 0, int split = 0)
         {
             byte[] textBytes = Encoding.UTF8.GetBytes(text);
             data = data ?? new byte[0];
@@ -86,7 +89,19 @@ namespace CalbeRa.Tests
             message.Write(textBytes, 0, textBytes.Length);
             message.Write(BitConverter.GetBytes(data.Length), 0, 4);
             message.Write(data, 0, data.Length);
-            mStream.Write(message.ToArray(), 0, (int)message.Length);
+            mStream.Write(message.ToArray(), 0, split);
+            if (split > 0)
+            {
+                Thread.Sleep(50);
+                EngineInterface.Update();
+            }
+            mStream.Write(message.ToArray(), split, (int)message.Length - split);
+        }
+
+        /// <summary>Closes the engine's end of the link; the listener keeps listening.</summary>
+        public void Drop()
+        {
+            mClient.Close();
         }
 
         private byte[] ReadBytes(int count)
