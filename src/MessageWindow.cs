@@ -3,8 +3,17 @@ using HPE;
 
 namespace CalbeRa
 {
+    /// <summary>The pane that shows the Output's lines.</summary>
     public partial class MessageWindow : DockableWindow
     {
-        public TextBox TextBox { get; private set; }
+        public TextBox TextBox
+        {
+            get { return mTextBox; }
+        }
+
+        public MessageWindow()
+        {
+            InitializeComponent();
+        }
     }
 }

@@ -141,7 +141,14 @@ namespace CalbeRa.Tests
             Directory.CreateDirectory(empty);
             Directory.SetCurrentDirectory(empty);
             Settings settings = new Settings();
+            // Settings saves itself when finalized; a test's settings must not land in the test's
+            // working directory.
+            GC.SuppressFinalize(settings);
+            // Program.Main opens the Output before it builds the form; its log file goes here.
+            Output output = new Output("CalbeRa_");
             Directory.SetCurrentDirectory(workingDirectory);
+            typeof(MainForm).Assembly.GetType("CalbeRa.Program").GetField("mOutput", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, output);
+            EngineInterface.Output = output;
             SetProgramProperty("Settings", settings);
 
             PackFileManager manager = new PackFileManager();
