@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using HPE;
@@ -64,7 +66,7 @@ namespace CalbeRa.Tests
         }
 
         [Fact]
-        public void RefusedConnectionIsRetried()
+        public void RefusedConnectionIsRetriedAndCommandsMeanwhileAreDroppedWithALine()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -74,8 +76,16 @@ namespace CalbeRa.Tests
             int connected = 0;
             EngineInterface.connected handler = e => connected++;
             EngineInterface.OnConnected += handler;
+            Output previousOutput = EngineInterface.Output;
+            string workingDirectory = Directory.GetCurrentDirectory();
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
             try
             {
+                Directory.SetCurrentDirectory(dir);
+                EngineInterface.Output = new Output("Test_");
+                Directory.SetCurrentDirectory(workingDirectory);
+
                 EngineInterface.OpenConnection("localhost", port);
                 for (int i = 0; i < 10; i++)
                 {
@@ -83,6 +93,8 @@ namespace CalbeRa.Tests
                     System.Threading.Thread.Sleep(20);
                 }
                 Assert.Equal(0, connected);
+                EngineInterface.ToggleGrid();
+                Assert.EndsWith("dropped: togglegrid", File.ReadAllLines(Directory.GetFiles(dir).Single()).Last());
 
                 listener = new TcpListener(IPAddress.Loopback, port);
                 listener.Start();
@@ -92,6 +104,9 @@ namespace CalbeRa.Tests
             {
                 EngineInterface.OnConnected -= handler;
                 EngineInterface.CloseAllConnections();
+                EngineInterface.Output = previousOutput;
+                Directory.SetCurrentDirectory(workingDirectory);
+                Directory.Delete(dir, true);
                 listener.Stop();
             }
         }

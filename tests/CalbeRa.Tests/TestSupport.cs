@@ -155,7 +155,26 @@ namespace CalbeRa.Tests
             manager.PackFileReader = new PackFileReader((packDirectory ?? empty) + Path.DirectorySeparatorChar, false);
             manager.AddExistingPackFileSets();
             SetProgramProperty("PackFileManager", manager);
-            return new MainForm("");
+            MainForm form = new MainForm("");
+            // Program builds one main form per run; a test's form leaves the engine link's static
+            // events when it is disposed, so that it does not answer a later test's engine.
+            form.Disposed += (sender, e) => RemoveEngineHandlers(form);
+            return form;
+        }
+
+        private static void RemoveEngineHandlers(MainForm form)
+        {
+            foreach (string name in new[] { "CommandMessageReceived", "OnConnected" })
+            {
+                FieldInfo field = typeof(EngineInterface).GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
+                Delegate handlers = (Delegate)field.GetValue(null);
+                foreach (Delegate handler in handlers?.GetInvocationList() ?? new Delegate[0])
+                {
+                    if (handler.Target == form)
+                        handlers = Delegate.Remove(handlers, handler);
+                }
+                field.SetValue(null, handlers);
+            }
         }
 
         private static void SetProgramProperty(string name, object value)
