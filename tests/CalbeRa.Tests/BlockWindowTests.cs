@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using HPE;
@@ -7,84 +8,100 @@ namespace CalbeRa.Tests
 {
     public class BlockWindowTests
     {
-        private static BlockDescription Block(uint id, string name, BlockAttributeFlags flags)
+        private static byte[] Block(uint id, string name, BlockAttributeFlags flags)
         {
-            return new BlockDescription { mId = id, mNameLocalized = name, mAttributeFlags = flags };
+            return HPSerializable.ExportToBinaryBytes(new BlockDescription { mId = id, mNameLocalized = name, mAttributeFlags = flags });
         }
 
-        /// <summary>Shows a palette holding three blocks, set as MainForm sets a received list.</summary>
-        private static BlockWindow ShowPalette()
+        private static BlockExplorer Explorer(MainForm form)
         {
-            BlockWindow window = new BlockWindow();
-            window.Show();
-            window.DisableFilterUpdate();
-            window.SetBlockDescription(Block(1, "Dirt Road", BlockAttributeFlags.Road));
-            window.SetBlockDescription(Block(2, "Platform", BlockAttributeFlags.Buildable | BlockAttributeFlags.Road));
-            window.SetBlockDescription(Block(3, "Asphalt", BlockAttributeFlags.Road | BlockAttributeFlags.Walkable));
-            window.SortBlocks();
-            window.EnableFilterUpdate();
-            return window;
+            return form.BlockWindow.Controls.OfType<BlockExplorer>().Single();
         }
 
-        private static BlockExplorer Explorer(BlockWindow window)
+        private static string[] Names(MainForm form)
         {
-            return window.Controls.OfType<BlockExplorer>().Single();
+            return Explorer(form).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
         }
 
-        private static string[] Names(BlockWindow window)
+        private static void ReadUntil(FakeEngine engine, string text)
         {
-            return Explorer(window).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+            while (engine.ReadText() != text) { }
+        }
+
+        /// <summary>
+        /// Connects the engine to the shown form and answers its request for block descriptions, one
+        /// block sent twice, as the engine sends them.
+        /// </summary>
+        private static void Connect(MainForm form, FakeEngine engine)
+        {
+            ReadUntil(engine, "requestblockdescriptions");
+            engine.Send("blockdescription", Block(1, "Dirt Road", BlockAttributeFlags.Walkable));
+            engine.Send("blockdescription", Block(2, "Platform", BlockAttributeFlags.Buildable | BlockAttributeFlags.Road));
+            engine.Send("blockdescription", Block(3, "Asphalt", BlockAttributeFlags.Road | BlockAttributeFlags.Walkable));
+            engine.Send("blockdescription", Block(1, "Gravel Road", BlockAttributeFlags.Road));
+            engine.Send("blockdescription 0");
+            FakeEngine.Pump(() => Explorer(form).Items.Count > 0);
         }
 
         [Fact]
         public void ReceivedBlocksLandSortedInTheirGroupsAndTheSameIdReplaces()
         {
-            using (BlockWindow window = ShowPalette())
+            using (MainForm form = TestApp.CreateMainForm())
+            using (FakeEngine engine = new FakeEngine())
             {
-                Assert.Equal(new[] { "Asphalt", "Dirt Road", "Platform" }, Names(window));
-                string[] headers = Explorer(window).Groups.Cast<ListViewGroup>().Select(g => g.Header).ToArray();
+                form.Show();
+                Connect(form, engine);
+
+                Assert.Equal(new[] { "Asphalt", "Gravel Road", "Platform" }, Names(form));
+                string[] headers = Explorer(form).Groups.Cast<ListViewGroup>().Select(g => g.Header).ToArray();
                 Assert.Contains("Road (2 blocks)", headers);
                 Assert.Contains("Buildable (1 block)", headers);
-                Assert.Contains("Light (0 blocks)", headers);
+                Assert.Contains("Walkable (0 blocks)", headers);
+                Assert.Equal("Platform", form.BlockWindow.GetBlockDescription(2).mNameLocalized);
+                Assert.Null(form.BlockWindow.GetBlockDescription(4));
 
-                window.SetBlockDescription(Block(1, "Gravel Road", BlockAttributeFlags.Walkable));
-
-                Assert.Equal(new[] { "Asphalt", "Gravel Road", "Platform" }, Names(window));
-                Assert.Equal("Walkable", Explorer(window).Items[1].Group.Header.Split(' ')[0]);
-                Assert.Equal("Gravel Road", window.GetBlockDescription(1).mNameLocalized);
-                Assert.Null(window.GetBlockDescription(4));
+                engine.Send("blockdescriptionschanged");
+                FakeEngine.Pump(() => Explorer(form).Items.Count == 0);
+                ReadUntil(engine, "requestblockdescriptions");
             }
         }
 
         [Fact]
         public void SearchTextNarrowsTheBlocksAndThePlaceholderFiltersNothing()
         {
-            using (BlockWindow window = ShowPalette())
+            using (MainForm form = TestApp.CreateMainForm())
+            using (FakeEngine engine = new FakeEngine())
             {
-                SearchBox search = window.Controls.OfType<SearchBox>().Single();
+                form.Show();
+                Connect(form, engine);
+                SearchBox search = form.BlockWindow.Controls.OfType<SearchBox>().Single();
+
                 search.Focus();
                 search.Text = "road";
-                Assert.Equal(new[] { "Dirt Road" }, Names(window));
+                Assert.Equal(new[] { "Gravel Road" }, Names(form));
 
                 search.Text = "";
-                Explorer(window).Focus();
+                Explorer(form).Focus();
                 Assert.Equal("Search", search.Text);
-                Assert.Equal(3, Explorer(window).Items.Count);
+                Assert.Equal(3, Explorer(form).Items.Count);
             }
         }
 
         [Fact]
         public void SelectingABlockRaisesItemSelectionChangedWithItsDescription()
         {
-            using (BlockWindow window = ShowPalette())
+            using (MainForm form = TestApp.CreateMainForm())
+            using (FakeEngine engine = new FakeEngine())
             {
-                BlockWindow.BlockWindowItemSelectionChangedEventArgs raised = null;
-                window.ItemSelectionChanged += (sender, e) => { if (e.IsSelected) raised = e; };
+                form.Show();
+                Connect(form, engine);
+                BlockDescription selected = null;
+                form.BlockWindow.ItemSelectionChanged += (sender, e) => selected = e.BlockDescription;
 
-                Explorer(window).Items[2].Selected = true;
+                Explorer(form).Items[2].Selected = true;
 
-                Assert.NotNull(raised);
-                Assert.Same(window.GetBlockDescription(2), raised.BlockDescription);
+                Assert.Same(form.BlockWindow.GetBlockDescription(2), selected);
+                ReadUntil(engine, "setblockbrush 2 0");
             }
         }
     }
