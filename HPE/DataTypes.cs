@@ -176,19 +176,42 @@ namespace HPE
     /// <summary>The properties of what is selected in the engine, or of the game world.</summary>
     public class GameObjectEditorProperties : HPSerializable
     {
+        /// <summary>Sends the edited object back to the engine.</summary>
         public void OnPropertyChanged()
         {
+            EngineInterface.SetGameObjectProperties(this);
         }
+    }
+
+    /// <summary>The game world's properties, sent by the engine for newgameworldproperties.</summary>
+    public class GameWorldProperties : GameObjectEditorProperties
+    {
+        [ValueChoices("CalbeRa.MainForm.GetStringTableValues")]
+        public string mLevelName { get; set; }
+        [ValueChoices("CalbeRa.MainForm.GetSkyboxTextures")]
+        public string mSkyboxTexture { get; set; }
+        [ValueChoices("CalbeRa.MainForm.GetBiomeChoices")]
+        public string mBiome { get; set; }
+        [ValueChoices("CalbeRa.MainForm.GetLUTTextures")]
+        public string mLUTTexture { get; set; }
+        [ValueChoices("CalbeRa.MainForm.GetParticleEffectNames")]
+        public string mAmbientParticleEffect { get; set; }
+        [ValueChoices("CalbeRa.MainForm.GetRoadMaterials")]
+        public string mRoadMaterial { get; set; }
     }
 
     public class MultiBlockSameIdEditorProperties : GameObjectEditorProperties
     {
         public SerializableList<string> mMaterialNames { get; set; } = new SerializableList<string>();
+        [ValueChoices("CalbeRa.MainForm.GetBlockSupportedMaterials")]
+        public string mMaterialName { get; set; }
     }
 
     public class BlockEditorProperties : MultiBlockSameIdEditorProperties
     {
         public uint mBlockId { get; set; }
         public SerializableList<string> mBoneNames { get; set; } = new SerializableList<string>();
+        [ValueChoices("CalbeRa.MainForm.GetBoneNames")]
+        public string mBoneName { get; set; }
     }
 }
