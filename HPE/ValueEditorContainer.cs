@@ -145,7 +145,7 @@ namespace HPE
             {
                 TextBox text = new TextBox();
                 text.KeyDown += editor.Text_KeyDown;
-                text.Leave += (s, e) => editor.CommitText();
+                text.LostFocus += (s, e) => editor.CommitText();
                 editor.AddValueControl(text);
             }
             else

@@ -37,7 +37,7 @@ namespace CalbeRa.Tests
         {
             box.Text = text;
             Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));
-            Raise(box, "OnLeave", System.EventArgs.Empty);
+            Raise(box, "OnLostFocus", System.EventArgs.Empty);
         }
 
         [Fact]
