@@ -35,7 +35,6 @@ namespace HPE
     public class ValueEditorContainer : UserControl
     {
         private const int RowHeight = 24;
-        private const int LabelWidth = 140;
         private const int Indent = 12;
 
         /// <summary>A drop-down entry: Value is stored in the property, Text shown.</summary>
@@ -278,15 +277,25 @@ namespace HPE
         {
             base.OnSizeChanged(e);
             ArrangeEditors();
+            ArrangeValueControl();
+        }
+
+        /// <summary>The name takes two fifths of the width, the value the rest.</summary>
+        private void ArrangeValueControl()
+        {
+            if (mValueControl != null)
+            {
+                int labelWidth = Width * 2 / 5;
+                mLabel.SetBounds(0, 4, labelWidth, RowHeight - 6);
+                mValueControl.SetBounds(labelWidth, 2, Width - labelWidth - 2, RowHeight - 4);
+            }
         }
 
         private void AddValueControl(Control control)
         {
-            mLabel.SetBounds(0, 4, LabelWidth, RowHeight - 6);
-            control.SetBounds(LabelWidth, 2, Width - LabelWidth - 2, RowHeight - 4);
-            control.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             Controls.Add(control);
             mValueControl = control;
+            ArrangeValueControl();
         }
 
         private ComboBox CreateComboBox()
