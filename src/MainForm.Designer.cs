@@ -94,6 +94,7 @@ namespace CalbeRa {
             this.toolbarRandomizeBlockRotation = new System.Windows.Forms.ToolStripButton();
             this.toolbarToggleScriptEditor = new System.Windows.Forms.ToolStripButton();
             this.toolbarUploadToWorkshop = new System.Windows.Forms.ToolStripButton();
+            this.toolbarSetCameraExtents = new System.Windows.Forms.ToolStripButton();
             this.mBlockTransformToolBar = new System.Windows.Forms.ToolStrip();
             this.toolbar2NewKeyframe = new System.Windows.Forms.ToolStripButton();
             this.toolbar2DeleteKeyframe = new System.Windows.Forms.ToolStripButton();
@@ -492,7 +493,8 @@ namespace CalbeRa {
             this.toolbarToggleGridLockedSelection,
             this.toolbarRandomizeBlockRotation,
             this.toolbarToggleScriptEditor,
-            this.toolbarUploadToWorkshop});
+            this.toolbarUploadToWorkshop,
+            this.toolbarSetCameraExtents});
             this.mGeneralToolBar.Location = new System.Drawing.Point(0, 24);
             this.mGeneralToolBar.Name = "mGeneralToolBar";
             this.mGeneralToolBar.Size = new System.Drawing.Size(1264, 25);
@@ -656,6 +658,14 @@ namespace CalbeRa {
             this.toolbarUploadToWorkshop.Size = new System.Drawing.Size(23, 22);
             this.toolbarUploadToWorkshop.Text = "Compile Mission";
             this.toolbarUploadToWorkshop.Click += new System.EventHandler(this.toolbarUploadToWorkshop_Click);
+            // 
+            // toolbarSetCameraExtents
+            // 
+            this.toolbarSetCameraExtents.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolbarSetCameraExtents.Image = global::CalbeRa.Properties.Resources.cameraExtents;
+            this.toolbarSetCameraExtents.Name = "toolbarSetCameraExtents";
+            this.toolbarSetCameraExtents.Text = "Set Camera Extents";
+            this.toolbarSetCameraExtents.Click += new System.EventHandler(this.toolbarSetCameraExtents_Click);
             // 
             // mBlockTransformToolBar
             // 
@@ -855,6 +865,7 @@ namespace CalbeRa {
         private System.Windows.Forms.ToolStripButton toolbarRandomizeBlockRotation;
         private System.Windows.Forms.ToolStripButton toolbarToggleScriptEditor;
         private System.Windows.Forms.ToolStripButton toolbarUploadToWorkshop;
+        private System.Windows.Forms.ToolStripButton toolbarSetCameraExtents;
         private System.Windows.Forms.ToolStripMenuItem mWorldAssetsWindowVisible;
         private System.Windows.Forms.ToolStrip mManipToolBar;
         private System.Windows.Forms.ToolStripButton toolBarTogglePrecisionMode;
