@@ -115,6 +115,8 @@ namespace CalbeRa.Tests
     /// <summary>Sets up what Program.Main sets up before it builds the main form.</summary>
     public static class TestApp
     {
+        private static MainForm sMainForm;
+
         /// <summary>
         /// Builds the main form as Program.Main does, with the pack files of packDirectory (none when
         /// null) and the engine path pointing at no file, so that no engine is started.
@@ -133,7 +135,20 @@ namespace CalbeRa.Tests
             manager.PackFileReader = new PackFileReader((packDirectory ?? empty) + Path.DirectorySeparatorChar, false);
             manager.AddExistingPackFileSets();
             SetProgramProperty("PackFileManager", manager);
-            return new MainForm("");
+
+            // The program builds one main form, but the engine link is static: a form an earlier
+            // test built, or one disposed, stops listening so that it sends nothing to this test's engine.
+            if (sMainForm != null)
+                StopListening(sMainForm, null);
+            sMainForm = new MainForm("");
+            sMainForm.Disposed += StopListening;
+            return sMainForm;
+        }
+
+        private static void StopListening(object form, EventArgs e)
+        {
+            EngineInterface.CommandMessageReceived -= (EngineInterface.messageReceived)Delegate.CreateDelegate(typeof(EngineInterface.messageReceived), form, "EngineInterface_CommandMessageReceived");
+            EngineInterface.OnConnected -= (EngineInterface.connected)Delegate.CreateDelegate(typeof(EngineInterface.connected), form, "EngineInterface_OnConnected");
         }
 
         private static void SetProgramProperty(string name, object value)
