@@ -129,6 +129,8 @@ namespace CalbeRa.Tests
             Directory.SetCurrentDirectory(empty);
             Settings settings = new Settings();
             Directory.SetCurrentDirectory(workingDirectory);
+            // Settings saves itself from its finalizer into whatever directory is current then.
+            GC.SuppressFinalize(settings);
             SetProgramProperty("Settings", settings);
 
             PackFileManager manager = new PackFileManager();
