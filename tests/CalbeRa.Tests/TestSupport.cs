@@ -75,8 +75,11 @@ namespace CalbeRa.Tests
             return Read().Item1;
         }
 
-        /// <summary>Sends a message to the editor: kind 0 a command, 1 a log line.</summary>
-        public void Send(string text, byte[] data = null, byte kind = 0)
+        /// <summary>
+        /// Sends a message to the editor: kind 0 a command, 1 a log line. With split, the first split
+        /// bytes are written alone and EngineInterface.Update runs before the rest is written.
+        /// </summary>
+        public void Send(string text, byte[] data = null, byte kind = 0, int split = 0)
         {
             byte[] textBytes = Encoding.UTF8.GetBytes(text);
             data = data ?? new byte[0];
@@ -86,7 +89,19 @@ namespace CalbeRa.Tests
             message.Write(textBytes, 0, textBytes.Length);
             message.Write(BitConverter.GetBytes(data.Length), 0, 4);
             message.Write(data, 0, data.Length);
-            mStream.Write(message.ToArray(), 0, (int)message.Length);
+            mStream.Write(message.ToArray(), 0, split);
+            if (split > 0)
+            {
+                Thread.Sleep(50);
+                EngineInterface.Update();
+            }
+            mStream.Write(message.ToArray(), split, (int)message.Length - split);
+        }
+
+        /// <summary>Closes the engine's end of the link; the listener keeps listening.</summary>
+        public void Drop()
+        {
+            mClient.Close();
         }
 
         private byte[] ReadBytes(int count)
@@ -115,8 +130,6 @@ namespace CalbeRa.Tests
     /// <summary>Sets up what Program.Main sets up before it builds the main form.</summary>
     public static class TestApp
     {
-        private static MainForm sMainForm;
-
         /// <summary>
         /// Builds the main form as Program.Main does, with the pack files of packDirectory (none when
         /// null) and the engine path pointing at no file, so that no engine is started.
@@ -142,20 +155,26 @@ namespace CalbeRa.Tests
             manager.PackFileReader = new PackFileReader((packDirectory ?? empty) + Path.DirectorySeparatorChar, false);
             manager.AddExistingPackFileSets();
             SetProgramProperty("PackFileManager", manager);
-
-            // The program builds one main form, but the engine link is static: a form an earlier
-            // test built, or one disposed, stops listening so that it sends nothing to this test's engine.
-            if (sMainForm != null)
-                StopListening(sMainForm, null);
-            sMainForm = new MainForm("");
-            sMainForm.Disposed += StopListening;
-            return sMainForm;
+            MainForm form = new MainForm("");
+            // Program builds one main form per run; a test's form leaves the engine link's static
+            // events when it is disposed, so that it does not answer a later test's engine.
+            form.Disposed += (sender, e) => RemoveEngineHandlers(form);
+            return form;
         }
 
-        private static void StopListening(object form, EventArgs e)
+        private static void RemoveEngineHandlers(MainForm form)
         {
-            EngineInterface.CommandMessageReceived -= (EngineInterface.messageReceived)Delegate.CreateDelegate(typeof(EngineInterface.messageReceived), form, "EngineInterface_CommandMessageReceived");
-            EngineInterface.OnConnected -= (EngineInterface.connected)Delegate.CreateDelegate(typeof(EngineInterface.connected), form, "EngineInterface_OnConnected");
+            foreach (string name in new[] { "CommandMessageReceived", "OnConnected" })
+            {
+                FieldInfo field = typeof(EngineInterface).GetField(name, BindingFlags.NonPublic | BindingFlags.Static);
+                Delegate handlers = (Delegate)field.GetValue(null);
+                foreach (Delegate handler in handlers?.GetInvocationList() ?? new Delegate[0])
+                {
+                    if (handler.Target == form)
+                        handlers = Delegate.Remove(handlers, handler);
+                }
+                field.SetValue(null, handlers);
+            }
         }
 
         private static void SetProgramProperty(string name, object value)
