@@ -748,7 +748,6 @@ namespace CalbeRa {
             this.mManipToolBar.Size = new System.Drawing.Size(1264, 25);
             this.mManipToolBar.TabIndex = 5;
             this.mManipToolBar.Text = "toolStrip1";
-            this.mManipToolBar.Visible = false;
             // 
             // toolBarTogglePrecisionMode
             // 
