@@ -11,9 +11,10 @@ namespace HPE
     /// wide, Bottom panes stand side by side in a strip along the bottom, each dockSize wide, a Fill
     /// pane takes the rest, and a floating pane (None) stays where it is put.
     /// </summary>
-    public class DockableContainerForm : Form
+    public class DockableContainerForm : Form, IMessageFilter
     {
         private const int mBottomDockHeight = 200;
+        private const int WM_KEYDOWN = 0x100;
 
         public int LeftDockWidth { get; set; }
 
@@ -26,6 +27,26 @@ namespace HPE
             IsMdiContainer = true;
             mMdiClient = Controls.OfType<MdiClient>().First();
             mMdiClient.SizeChanged += new EventHandler(OnLayoutChanged);
+            Application.AddMessageFilter(this);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            Application.RemoveMessageFilter(this);
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Offers a key pressed in a pane to the pane's ProcessCmdKey first, as Windows does. Under
+        /// Mono each container control on the way up from the focused control (a UserControl holding
+        /// a text box) first tries the shortcuts of every menu of the focused control's top-level
+        /// form, and a pane's top-level form is this container, so this form's shortcuts (File >
+        /// Save on Ctrl+S) would win over the pane's own keys.
+        /// </summary>
+        public bool PreFilterMessage(ref Message m)
+        {
+            DockableWindow pane = m.Msg == WM_KEYDOWN ? mWindows.FirstOrDefault(window => window.ContainsFocus) : null;
+            return pane != null && pane.PreviewCmdKey(ref m);
         }
 
         public DockableWindow CreateDockableWindow<T>(DockStyle dock, DockStyle dockSide, Form owner) where T : DockableWindow, new()
@@ -121,6 +142,7 @@ namespace HPE
         internal DockStyle mDockStyle = DockStyle.None;
         internal DockStyle mDockSide = DockStyle.None;
         private bool mToggleDockOnButtonUp = false;
+        private bool mPreviewingCmdKey = false;
 
         public int dockSize { get; set; }
         public bool IsUndockable { get; set; } = true;
@@ -130,6 +152,23 @@ namespace HPE
         private DockableContainerForm DockContainer
         {
             get { return (DockableContainerForm)MdiParent; }
+        }
+
+        /// <summary>
+        /// Runs the pane's ProcessCmdKey overrides on a key before the usual route does; the base
+        /// (the menu shortcuts) is left to that route.
+        /// </summary>
+        internal bool PreviewCmdKey(ref Message m)
+        {
+            mPreviewingCmdKey = true;
+            bool handled = ProcessCmdKey(ref m, (Keys)m.WParam.ToInt32() | ModifierKeys);
+            mPreviewingCmdKey = false;
+            return handled;
+        }
+
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            return !mPreviewingCmdKey && base.ProcessCmdKey(ref msg, keyData);
         }
 
         /// <summary>Floats a docked pane, or docks a floating one on its dock side.</summary>
