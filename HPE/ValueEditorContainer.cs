@@ -63,6 +63,8 @@ namespace HPE
         private MethodInfo mChoicesProvider;
         private bool mHoldsEditors;
         private bool mUpdating;
+        // a text box's value at its last commit: what is typed is written before it is committed
+        private object mCommittedValue;
         private bool mArranging;
 
         public string Title
@@ -143,6 +145,7 @@ namespace HPE
             else if (type == typeof(string) || type.IsPrimitive)
             {
                 TextBox text = new TextBox();
+                text.TextChanged += (s, e) => editor.WriteText();
                 text.KeyDown += editor.Text_KeyDown;
                 text.LostFocus += (s, e) => editor.CommitText();
                 editor.AddValueControl(text);
@@ -337,24 +340,48 @@ namespace HPE
             }
         }
 
-        /// <summary>Writes the text box's value when it changed; a value that does not parse reverts.</summary>
+        /// <summary>
+        /// Writes what a commit would make of the text box's value as it is typed (the committed value
+        /// while it does not parse), without the callback, so that the object holds it before the
+        /// commit: the script editor saves without one under Mono, where the Enter it sends first
+        /// comes too late.
+        /// </summary>
+        private void WriteText()
+        {
+            object value;
+            if (!mUpdating)
+            {
+                mSetValue(TryParseText(out value) ? value : mCommittedValue);
+            }
+        }
+
+        /// <summary>Commits the text box's value when it changed; a value that does not parse reverts.</summary>
         private void CommitText()
         {
-            if (mValueControl.Text == FormatValue(mGetValue()))
-            {
-                return;
-            }
             object value;
+            if (!TryParseText(out value))
+            {
+                UpdateFormFromValues();
+            }
+            else if (FormatValue(value) != FormatValue(mCommittedValue))
+            {
+                mCommittedValue = value;
+                Commit(value);
+            }
+        }
+
+        private bool TryParseText(out object value)
+        {
             try
             {
                 value = Convert.ChangeType(mValueControl.Text, mType, CultureInfo.InvariantCulture);
+                return true;
             }
             catch (Exception e) when (e is FormatException || e is OverflowException)
             {
-                UpdateFormFromValues();
-                return;
+                value = null;
+                return false;
             }
-            Commit(value);
         }
 
         private void Commit(object value)
@@ -420,6 +447,7 @@ namespace HPE
             else if (mValueControl != null)
             {
                 mValueControl.Text = FormatValue(value);
+                mCommittedValue = value;
             }
             mUpdating = false;
 

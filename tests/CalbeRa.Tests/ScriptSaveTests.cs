@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using HPE;
+using Xunit;
+
+namespace CalbeRa.Tests
+{
+    public class ScriptSaveTests
+    {
+        private static IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        private static void LoseFocus(Control control)
+        {
+            typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void TypedValueIsSavedBeforeItsCommitAndCommittedOnLeaving()
+        {
+            WaitTimeMissionEvent wait = new WaitTimeMissionEvent();
+            MissionScriptDescription script = new MissionScriptDescription();
+            script.mScriptEvents.Add(wait);
+            int calls = 0;
+            PropertyEditor editor = new PropertyEditor(wait, () => calls++);
+            TextBox box = All(editor).OfType<ValueEditorContainer>().Single(e => e.Title == "mWaitTime").Controls.OfType<TextBox>().Single();
+
+            // typed without Enter: under Mono the script editor saves before the Enter it sends arrives
+            box.Text = "7.5";
+            string path = Path.GetTempFileName();
+            string notes = null;
+            HPSerializable.SaveToXMLFile(script, path, ref notes);
+            MissionScriptDescription loaded = (MissionScriptDescription)HPSerializable.LoadFromXMLFile(path, ref notes);
+            File.Delete(path);
+            Assert.Equal(7.5f, ((WaitTimeMissionEvent)loaded.mScriptEvents[0]).mWaitTime);
+            Assert.Equal(0, calls);
+
+            // a value that does not parse leaves the committed one, and reverts on leaving
+            box.Text = "7.5x";
+            Assert.Equal(0f, wait.mWaitTime);
+            LoseFocus(box);
+            Assert.Equal("0", box.Text);
+            Assert.Equal(0, calls);
+
+            box.Text = "9";
+            LoseFocus(box);
+            LoseFocus(box);
+            Assert.Equal(9f, wait.mWaitTime);
+            Assert.Equal(1, calls);
+        }
+    }
+}
