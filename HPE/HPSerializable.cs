@@ -303,7 +303,7 @@ namespace HPE
         }
 
         // The public read/write properties, base class first, each class in declaration order.
-        private static List<PropertyInfo> GetDataProperties(Type type)
+        internal static List<PropertyInfo> GetDataProperties(Type type)
         {
             List<PropertyInfo> properties = type.BaseType == null ? new List<PropertyInfo>() : GetDataProperties(type.BaseType);
             properties.AddRange(type.GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)

@@ -181,24 +181,6 @@ namespace HPE
             return null;
         }
 
-        /// <summary>Public read/write properties, base class first, each class in declaration order.</summary>
-        private static IEnumerable<PropertyInfo> GetEditableProperties(Type type)
-        {
-            return type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                .Where(p => p.CanRead && p.GetSetMethod() != null && p.GetIndexParameters().Length == 0)
-                .OrderBy(p => Depth(p.DeclaringType)).ThenBy(p => p.MetadataToken);
-        }
-
-        private static int Depth(Type type)
-        {
-            int depth = 0;
-            for (; type != null; type = type.BaseType)
-            {
-                depth++;
-            }
-            return depth;
-        }
-
         private void AddPropertyEditors(Func<object> owner)
         {
             object obj = owner();
@@ -206,7 +188,7 @@ namespace HPE
             {
                 return;
             }
-            foreach (PropertyInfo property in GetEditableProperties(obj.GetType()))
+            foreach (PropertyInfo property in HPSerializable.GetDataProperties(obj.GetType()))
             {
                 AddEditor(CreateEditor(property.Name, property.PropertyType, () => property.GetValue(owner()),
                     value => property.SetValue(owner(), value), property, owner, mValueChanged));
