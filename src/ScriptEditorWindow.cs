@@ -941,9 +941,10 @@ namespace CalbeRa
             //Handling enter key within textbox-type controls then firtst finalizing. 
             //Notice that the formations need to be finalized before this happens.
             System.Windows.Forms.SendKeys.Send("{ENTER}");
-            // Wave ids are recomputed on every save, because reordering and inserting change which
-            // block a spawn belongs to.
-            SetMobSpawnEventWaveIds();
+            // Wave ids are recomputed on every save of a script, because reordering and inserting
+            // change which block a spawn belongs to. A mission has no waves.
+            if (mMissionScriptDescription != null)
+                SetMobSpawnEventWaveIds();
             HPSerializable.SaveToXMLFile(mCurrentDescription, mFileLocation, ref mMissionScriptNotes);
             mToolStripStatusLabel.Text = "File saved.";
         }

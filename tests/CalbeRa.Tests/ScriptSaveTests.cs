@@ -22,6 +22,24 @@ namespace CalbeRa.Tests
         }
 
         [Fact]
+        public void NewMissionIsSavedByTheScriptEditorAndReadBack()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mission");
+            using (ScriptEditorWindow window = new ScriptEditorWindow())
+            {
+                // the window starts with a new mission; a file name skips the save dialog
+                typeof(ScriptEditorWindow).GetField("mFileLocation", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, path);
+                typeof(ScriptEditorWindow).GetField("mMissionScriptNotes", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, "first draft");
+                typeof(ScriptEditorWindow).GetMethod("mSaveToolStripButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { null, null });
+            }
+            string notes = null;
+            object loaded = HPSerializable.LoadFromXMLFile(path, ref notes);
+            File.Delete(path);
+            Assert.IsType<MissionDescription>(loaded);
+            Assert.Equal("first draft", notes);
+        }
+
+        [Fact]
         public void TypedValueIsSavedBeforeItsCommitAndCommittedOnLeaving()
         {
             WaitTimeMissionEvent wait = new WaitTimeMissionEvent();
