@@ -291,6 +291,9 @@ namespace CalbeRa
 
                     break;
             }
+
+            // Mono's ListView does not repaint when its image list gains an image.
+            Invalidate();
         }
 
         #region Events

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using FreeImageAPI;
 using HPE;
 using HPE.PackFiles;
 using Xunit;
@@ -82,18 +81,25 @@ namespace CalbeRa.Tests
         }
 
         [Fact]
-        public void DdsDecodesToBitmapOfItsSizeTopRowFirstAndNonImageIsNull()
+        public void PackedThumbnailIsDecodedIntoThePaletteAndRepaintsIt()
         {
-            byte[] asset = DdsAsset(3, 2);
-            FIBITMAP dib = FreeImage.LoadFromStream(new MemoryStream(asset, 1, asset.Length - 1));
-            Assert.False(dib.IsNull);
-            Bitmap bitmap = FreeImage.GetBitmap(dib);
-            FreeImage.Unload(dib);
-            Assert.Equal(new Size(3, 2), bitmap.Size);
-            Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(0, 0).ToArgb());
-            Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(0, 1).ToArgb());
+            string dir = WritePack(new Dictionary<string, byte[]> { { "Thumbs/thumb_grass", DdsAsset(3, 2) } });
+            using (MainForm form = TestApp.CreateMainForm(dir))
+            using (FakeEngine engine = new FakeEngine())
+            {
+                form.Show();
+                BlockExplorer palette = form.BlockWindow.Controls.OfType<BlockExplorer>().Single();
+                int invalidated = 0;
+                palette.Invalidated += (sender, e) => invalidated++;
 
-            Assert.True(FreeImage.LoadFromStream(new MemoryStream(new byte[] { 1, 2, 3, 4, 5, 6, 7, 8 })).IsNull);
+                engine.Send("blockthumbnaillocation|thumb_grass|packed|Thumbs/thumb_grass");
+                FakeEngine.Pump(() => palette.LargeImageList.Images.ContainsKey("thumb_grass"));
+
+                Bitmap thumbnail = (Bitmap)palette.LargeImageList.Images["thumb_grass"];
+                Assert.Equal(Color.Red.ToArgb(), thumbnail.GetPixel(0, 0).ToArgb());
+                Assert.Equal(Color.Blue.ToArgb(), thumbnail.GetPixel(0, thumbnail.Height - 1).ToArgb());
+                Assert.True(invalidated > 0);
+            }
         }
 
         [Fact]
