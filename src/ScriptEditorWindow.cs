@@ -707,8 +707,10 @@ namespace CalbeRa
             if (button != null)
             {
                 // DoDragDrop blocks until the drag finishes, so a plain click also passes through
-                // the drop handler before the selection updates.
-                button.DoDragDrop(button, DragDropEffects.Move);
+                // the drop handler before the selection updates. A selection made by the code
+                // itself (no mouse event) starts no drag: Mono would wait for a mouse release.
+                if (e != null)
+                    button.DoDragDrop(button, DragDropEffects.Move);
                 UnselectAllOther(button);
                 mSelectedButton = button;
             }
