@@ -23,18 +23,13 @@ namespace CalbeRa.Tests
             return Explorer(form).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
         }
 
-        private static void ReadUntil(FakeEngine engine, string text)
-        {
-            while (engine.ReadText() != text) { }
-        }
-
         /// <summary>
         /// Connects the engine to the shown form and answers its request for block descriptions, one
         /// block sent twice, as the engine sends them.
         /// </summary>
         private static void Connect(MainForm form, FakeEngine engine)
         {
-            ReadUntil(engine, "requestblockdescriptions");
+            Panes.ReadUntil(engine, "requestblockdescriptions");
             engine.Send("blockdescription", Block(1, "Dirt Road", BlockAttributeFlags.Walkable));
             engine.Send("blockdescription", Block(2, "Platform", BlockAttributeFlags.Buildable | BlockAttributeFlags.Road));
             engine.Send("blockdescription", Block(3, "Asphalt", BlockAttributeFlags.Road | BlockAttributeFlags.Walkable));
@@ -62,7 +57,7 @@ namespace CalbeRa.Tests
 
                 engine.Send("blockdescriptionschanged");
                 FakeEngine.Pump(() => Explorer(form).Items.Count == 0);
-                ReadUntil(engine, "requestblockdescriptions");
+                Panes.ReadUntil(engine, "requestblockdescriptions");
             }
         }
 
@@ -101,7 +96,7 @@ namespace CalbeRa.Tests
                 Explorer(form).Items[2].Selected = true;
 
                 Assert.Same(form.BlockWindow.GetBlockDescription(2), selected);
-                ReadUntil(engine, "setblockbrush 2 0");
+                Panes.ReadUntil(engine, "setblockbrush 2 0");
             }
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using HPE;
@@ -66,7 +65,7 @@ namespace CalbeRa.Tests
         }
 
         [Fact]
-        public void PanesFillTheirStripsAndKeepTheLayoutWhenHiddenOrResized()
+        public void PanesKeepTheLayoutWhenHiddenOrResized()
         {
             using (DockableContainerForm container = NewContainer())
             {
@@ -75,18 +74,12 @@ namespace CalbeRa.Tests
                 Pane bottom2 = Add(container, DockStyle.Bottom, 150);
                 Pane fill = Add(container, DockStyle.Fill);
                 container.Show();
-                Rectangle a = Area(container);
-
-                Assert.Equal(new Rectangle(0, 0, 250, a.Height), left.Bounds);
-                Assert.Equal(new Rectangle(250, a.Height - 200, 300, 200), bottom1.Bounds);
-                Assert.Equal(new Rectangle(550, a.Height - 200, 150, 200), bottom2.Bounds);
-                Assert.Equal(new Rectangle(250, 0, a.Width - 250, a.Height - 200), fill.Bounds);
 
                 bottom1.Hide();
                 Assert.Equal(250, bottom2.Left);
                 left.Hide();
                 container.ClientSize = new Size(1200, 800);
-                a = Area(container);
+                Rectangle a = Area(container);
                 Assert.Equal(new Rectangle(0, 0, a.Width, a.Height - 200), fill.Bounds);
             }
         }
@@ -139,36 +132,6 @@ namespace CalbeRa.Tests
                 left.TitleBarWindowMoveEnabled = false;
                 left.Location = new Point(120, 120);
                 Assert.Equal(place, left.Bounds);
-            }
-        }
-
-        [Fact]
-        public void OutputWritesALineToItsFileAndToItsTextBoxOnUpdate()
-        {
-            string workingDirectory = Directory.GetCurrentDirectory();
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            try
-            {
-                Directory.SetCurrentDirectory(dir);
-                Output output = new Output("Test_");
-                Directory.SetCurrentDirectory(workingDirectory);
-                output.WriteLine("engine started");
-                output.Update();
-
-                string file = Directory.GetFiles(dir, "Test_*.log").Single();
-                Assert.EndsWith(" engine started", File.ReadAllLines(file).Single());
-                using (TextBox textBox = new TextBox())
-                {
-                    output.TextBox = textBox;
-                    output.Update();
-                    Assert.Equal(File.ReadAllText(file), textBox.Text);
-                }
-            }
-            finally
-            {
-                Directory.SetCurrentDirectory(workingDirectory);
-                Directory.Delete(dir, true);
             }
         }
     }

@@ -86,6 +86,8 @@ namespace CalbeRa.Tests
             {
                 Button publish = Panes.Field<Button>(form, "mPublishButton");
                 form.Show();
+                form.SetLevelPath("/levels/my level.dgw");
+                Assert.True(publish.Enabled);
                 form.SetLevelPath("");
                 Assert.False(publish.Enabled);
 

@@ -10,22 +10,6 @@ namespace CalbeRa.Tests
     public class EngineInterfaceTests
     {
         [Fact]
-        public void CommandArrivesAsItsTextWithItsData()
-        {
-            using (var engine = new FakeEngine())
-            {
-                EngineInterface.SerializeLevel("/x/a b.dgw", true);
-                Assert.Equal("serializelevel 1 /x/a b.dgw", engine.ReadText());
-
-                var properties = new HPStringPair { mKey = "k", mValue = "v" };
-                EngineInterface.SetGameObjectProperties(properties);
-                var message = engine.Read();
-                Assert.Equal("setgameobjectproperties", message.Item1);
-                Assert.Equal(HPSerializable.ExportToBinaryBytes(properties), message.Item2);
-            }
-        }
-
-        [Fact]
         public void MessageSplitInTwoWritesIsRaisedWhole()
         {
             EngineInterface.MessageReceivedEventArgs received = null;

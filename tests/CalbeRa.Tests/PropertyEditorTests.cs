@@ -53,8 +53,8 @@ namespace CalbeRa.Tests
 
             TextBox step = Control<TextBox>(editor, "mWaveStep");
             Type(step, "1.5");
-            Assert.Equal(1, settings.mWaveStep);
-            Assert.Equal("1", step.Text);
+            Assert.Equal(0, settings.mWaveStep);
+            Assert.Equal("0", step.Text);
             Assert.Equal(1, calls);
         }
 

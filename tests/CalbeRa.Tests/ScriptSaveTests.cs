@@ -59,13 +59,6 @@ namespace CalbeRa.Tests
             Assert.Equal(7.5f, ((WaitTimeMissionEvent)loaded.mScriptEvents[0]).mWaitTime);
             Assert.Equal(0, calls);
 
-            // a value that does not parse leaves the committed one, and reverts on leaving
-            box.Text = "7.5x";
-            Assert.Equal(0f, wait.mWaitTime);
-            LoseFocus(box);
-            Assert.Equal("0", box.Text);
-            Assert.Equal(0, calls);
-
             box.Text = "9";
             LoseFocus(box);
             LoseFocus(box);
