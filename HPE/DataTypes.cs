@@ -136,7 +136,7 @@ namespace HPE
     {
         public int mResourceGrowthOffset { get; set; }
         public float mResourceGrowthSlope { get; set; }
-        public int mWaveStep { get; set; } = 1;
+        public int mWaveStep { get; set; }
     }
 
     public class HPStringPair : HPSerializable
@@ -153,8 +153,6 @@ namespace HPE
     public enum HPMaterialChannel
     {
         MATERIAL_CHANNEL_TYPE_DIFFUSE,
-        MATERIAL_CHANNEL_TYPE_NORMAL,
-        MATERIAL_CHANNEL_TYPE_SPECULAR,
     }
 
     public class HPMaterialChannelDescription : HPSerializable

@@ -87,8 +87,6 @@ namespace HPE
                 mConnected = true;
                 if (OnConnected != null)
                     OnConnected(new ConnectdEventArgs());
-                if (!mConnected)
-                    return;
             }
 
             try

@@ -34,8 +34,6 @@ namespace HPE
 
         internal bool Write(byte[] bytes)
         {
-            if (!mMemory.CanWrite)
-                return false;
             mMemory.Write(bytes, 0, bytes.Length);
             return true;
         }

@@ -20,18 +20,12 @@ namespace HPE
             File.WriteAllText(mFilePath, "");
         }
 
-        /// <summary>
-        /// Appends a time-stamped line to the file and queues it for the text box. Writers may be
-        /// on any thread, so the queue is locked.
-        /// </summary>
+        /// <summary>Appends a time-stamped line to the file and queues it for the text box.</summary>
         public void WriteLine(string text)
         {
             string line = DateTime.Now.ToString("HH:mm:ss.fff") + " " + text;
-            lock (mQueuedLines)
-            {
-                File.AppendAllText(mFilePath, line + Environment.NewLine);
-                mQueuedLines.Enqueue(line);
-            }
+            File.AppendAllText(mFilePath, line + Environment.NewLine);
+            mQueuedLines.Enqueue(line);
         }
 
         /// <summary>Moves the queued lines into the text box, once it is set; called on the UI thread.</summary>
@@ -39,11 +33,8 @@ namespace HPE
         {
             if (TextBox == null)
                 return;
-            lock (mQueuedLines)
-            {
-                while (mQueuedLines.Count > 0)
-                    TextBox.AppendText(mQueuedLines.Dequeue() + Environment.NewLine);
-            }
+            while (mQueuedLines.Count > 0)
+                TextBox.AppendText(mQueuedLines.Dequeue() + Environment.NewLine);
         }
     }
 }

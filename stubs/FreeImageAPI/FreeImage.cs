@@ -82,10 +82,6 @@ namespace FreeImageAPI
         /// <summary>A 32-bit copy of the image, top row first.</summary>
         public static Bitmap GetBitmap(FIBITMAP dib)
         {
-            if (dib.IsNull)
-            {
-                return null;
-            }
             IntPtr converted = FreeImage_ConvertTo32Bits(dib.Data);
             Bitmap bitmap = new Bitmap((int)FreeImage_GetWidth(converted), (int)FreeImage_GetHeight(converted), PixelFormat.Format32bppArgb);
             BitmapData bits = bitmap.LockBits(new Rectangle(0, 0, bitmap.Width, bitmap.Height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
@@ -97,10 +93,7 @@ namespace FreeImageAPI
 
         public static void Unload(FIBITMAP dib)
         {
-            if (!dib.IsNull)
-            {
-                FreeImage_Unload(dib.Data);
-            }
+            FreeImage_Unload(dib.Data);
         }
     }
 }
