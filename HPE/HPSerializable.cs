@@ -32,10 +32,9 @@ namespace HPE
             return mMemory.ToArray();
         }
 
-        internal bool Write(byte[] bytes)
+        internal void Write(byte[] bytes)
         {
             mMemory.Write(bytes, 0, bytes.Length);
-            return true;
         }
 
         // Null when fewer than count bytes are left.
@@ -343,7 +342,10 @@ namespace HPE
             if (!Serialize<int>(context, stream, write, ref length))
                 return false;
             if (write)
-                return stream.Write(text);
+            {
+                stream.Write(text);
+                return true;
+            }
             text = stream.Read(length);
             if (text == null)
                 return false;
@@ -378,7 +380,10 @@ namespace HPE
             if (write)
             {
                 byte[] bytes = ToBytes(type, value);
-                return bytes != null && stream.Write(bytes);
+                if (bytes == null)
+                    return false;
+                stream.Write(bytes);
+                return true;
             }
             byte[] size = ToBytes(type, Activator.CreateInstance(type));
             byte[] read = size == null ? null : stream.Read(size.Length);
