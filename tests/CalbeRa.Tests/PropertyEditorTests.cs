@@ -23,12 +23,12 @@ namespace CalbeRa.Tests
             return null;
         }
 
-        private static T Control<T>(Control parent, string title) where T : Control
+        internal static T Control<T>(Control parent, string title) where T : Control
         {
             return Find(parent, title).Controls.OfType<T>().Single();
         }
 
-        private static void Raise(Control control, string method, params object[] args)
+        internal static void Raise(Control control, string method, params object[] args)
         {
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, args);
         }

@@ -1,7 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using HPE;
@@ -11,16 +9,6 @@ namespace CalbeRa.Tests
 {
     public class ScriptSaveTests
     {
-        private static IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
-        private static void LoseFocus(Control control)
-        {
-            typeof(Control).GetMethod("OnLostFocus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
         [Fact]
         public void NewMissionIsSavedByTheScriptEditorAndReadBack()
         {
@@ -47,7 +35,7 @@ namespace CalbeRa.Tests
             script.mScriptEvents.Add(wait);
             int calls = 0;
             PropertyEditor editor = new PropertyEditor(wait, () => calls++);
-            TextBox box = All(editor).OfType<ValueEditorContainer>().Single(e => e.Title == "mWaitTime").Controls.OfType<TextBox>().Single();
+            TextBox box = PropertyEditorTests.Control<TextBox>(editor, "mWaitTime");
 
             // typed without Enter: under Mono the script editor saves before the Enter it sends arrives
             box.Text = "7.5";
@@ -60,8 +48,8 @@ namespace CalbeRa.Tests
             Assert.Equal(0, calls);
 
             box.Text = "9";
-            LoseFocus(box);
-            LoseFocus(box);
+            PropertyEditorTests.Raise(box, "OnLostFocus", EventArgs.Empty);
+            PropertyEditorTests.Raise(box, "OnLostFocus", EventArgs.Empty);
             Assert.Equal(9f, wait.mWaitTime);
             Assert.Equal(1, calls);
         }
