@@ -27,7 +27,7 @@ namespace CalbeRa.Tests
         /// Connects the engine to the shown form and answers its request for block descriptions, one
         /// block sent twice, as the engine sends them.
         /// </summary>
-        private static void Connect(MainForm form, FakeEngine engine)
+        internal static void Connect(MainForm form, FakeEngine engine)
         {
             Panes.ReadUntil(engine, "requestblockdescriptions");
             engine.Send("blockdescription", Block(1, "Dirt Road", BlockAttributeFlags.Walkable));
@@ -97,6 +97,29 @@ namespace CalbeRa.Tests
 
                 Assert.Same(form.BlockWindow.GetBlockDescription(2), selected);
                 Panes.ReadUntil(engine, "setblockbrush 2 0");
+            }
+        }
+
+        [Fact]
+        public void SelectedBlockOpensItsPropertiesDialog()
+        {
+            using (MainForm form = TestApp.CreateMainForm())
+            using (FakeEngine engine = new FakeEngine())
+            {
+                form.Show();
+                Connect(form, engine);
+                string[] shown = null;
+                Dialogs.Answer("BlockPropertyWindow", dialog =>
+                {
+                    shown = new[] { "mId", "mNameLocalized" }.Select(p => PropertyEditorTests.Control<TextBox>(dialog, p).Text).ToArray();
+                    dialog.Close();
+                });
+
+                Panes.Field<ToolStripButton>(form.PropertyWindow, "mBlockPropertyButton").PerformClick();
+                Panes.ReadUntil(engine, "requestselectedblockid");
+                engine.Send("selectedblockid 2");
+                FakeEngine.Pump(() => shown != null);
+                Assert.Equal(new[] { "2", "Platform" }, shown);
             }
         }
     }

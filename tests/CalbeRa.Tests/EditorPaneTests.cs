@@ -23,9 +23,10 @@ namespace CalbeRa.Tests
             return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
 
-        public static List<CheckBox> CheckBoxes(Control control)
+        /// <summary>The control's descendants of type T, in the order of their Controls.</summary>
+        public static List<T> All<T>(Control control) where T : Control
         {
-            return control.Controls.Cast<Control>().SelectMany(c => c is CheckBox ? new List<CheckBox> { (CheckBox)c } : CheckBoxes(c)).ToList();
+            return control.Controls.Cast<Control>().SelectMany(c => (c is T ? new List<T> { (T)c } : new List<T>()).Concat(All<T>(c))).ToList();
         }
     }
 
@@ -40,7 +41,7 @@ namespace CalbeRa.Tests
                 Assert.Equal("setselectionfilter 127", Panes.ReadUntil(engine, "setselectionfilter"));
                 Assert.False(form.SelectionFilterWindow.initialize);
                 Assert.Equal(new[] { "Buildable", "Road", "Spawn", "PowerCore", "Walkable", "Annotation", "LightObject" },
-                    Panes.CheckBoxes(form.SelectionFilterWindow).Where(b => b.Checked).Select(b => b.Text));
+                    Panes.All<CheckBox>(form.SelectionFilterWindow).Where(b => b.Checked).Select(b => b.Text));
             }
         }
 
@@ -52,7 +53,7 @@ namespace CalbeRa.Tests
                 using (FakeEngine engine = new FakeEngine())
                 {
                     Panes.ReadUntil(engine, "setselectionfilter");
-                    Panes.CheckBoxes(form.SelectionFilterWindow).Single(b => b.Text == "Road").Checked = false;
+                    Panes.All<CheckBox>(form.SelectionFilterWindow).Single(b => b.Text == "Road").Checked = false;
                     Assert.Equal("setselectionfilter 125", Panes.ReadUntil(engine, "setselectionfilter"));
                 }
                 using (FakeEngine engine = new FakeEngine())
@@ -114,6 +115,80 @@ namespace CalbeRa.Tests
                 button.PerformClick();
                 Assert.Empty(Application.OpenForms.OfType<CameraExtentsWindow>());
                 Assert.Equal("setcameraextentsmode 0", Panes.ReadUntil(engine, "setcameraextentsmode"));
+            }
+        }
+    }
+
+    public class SelectionGroupingWindowTests
+    {
+        private static void NewGroup(MainForm form, FakeEngine engine, string name)
+        {
+            Panes.Field<ToolStripButton>(form.SelectionGroupingWindow, "mNewGroupButton").PerformClick();
+            Assert.Equal("addblockgroup " + name, Panes.ReadUntil(engine, "addblockgroup"));
+            engine.Send("addblockgroup");
+            FakeEngine.Pump(() => form.SelectionGroupingWindow.mEntries.LastOrDefault()?.mName == name);
+        }
+
+        private static void Rename(GroupEntry entry, string name)
+        {
+            Dialogs.Answer("Group Name:", input =>
+            {
+                ((SimpleTextInputBox)input).InputText = name;
+                Dialogs.Click(input, "OK");
+            });
+            PropertyEditorTests.Raise(Panes.Field<Label>(entry, "mNameButton"), "OnDoubleClick", System.EventArgs.Empty);
+        }
+
+        [Fact]
+        public void NewGroupsGetTheNextNameAndARenameToATakenNameIsRefused()
+        {
+            using (MainForm form = TestApp.CreateMainForm())
+            using (FakeEngine engine = new FakeEngine())
+            {
+                NewGroup(form, engine, "Group1");
+                NewGroup(form, engine, "Group2");
+                GroupEntry second = form.SelectionGroupingWindow.mEntries[1];
+
+                bool refused = false;
+                Dialogs.Answer("Error", box =>
+                {
+                    refused = true;
+                    Dialogs.Click(box, "OK");
+                });
+                Rename(second, "Group1");
+                Assert.True(refused);
+                Assert.Equal("Group2", second.mName);
+
+                // the refused name was not sent: the next name the engine hears is this one
+                Rename(second, "Gate");
+                Assert.Equal("setblockgroupname 1 Gate", Panes.ReadUntil(engine, "setblockgroupname"));
+            }
+        }
+    }
+
+    public class WorldAssetsWindowTests
+    {
+        [Fact]
+        public void AssetsAreListedByNameAndSelectedOrDeletedInTheEngineById()
+        {
+            using (MainForm form = TestApp.CreateMainForm())
+            using (FakeEngine engine = new FakeEngine())
+            {
+                form.Show();
+                ListBox list = Panes.Field<ListBox>(form.WorldAssetsWindow, "mListBox");
+                engine.Send("worldblockdata Tower 7");
+                engine.Send("worldblockdata Lamp 3");
+                engine.Send("worldblockdata Bridge 9");
+                engine.Send("worldblockdata 0");
+                FakeEngine.Pump(() => list.Items.Count == 3);
+                Assert.Equal(new[] { "Bridge", "Lamp", "Tower" }, list.Items.Cast<object>().Select(i => i.ToString()));
+
+                list.SetSelected(1, true);
+                Panes.ReadUntil(engine, "clearselection");
+                Assert.Equal("addselectedblock 3", engine.ReadText());
+                list.SetSelected(2, true);
+                PropertyEditorTests.Raise(list, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                Assert.Equal("deleteselectedblocks 3 7", Panes.ReadUntil(engine, "deleteselectedblocks"));
             }
         }
     }

@@ -33,7 +33,7 @@ namespace CalbeRa.Tests
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, args);
         }
 
-        private static void Type(TextBox box, string text)
+        internal static void Type(TextBox box, string text)
         {
             box.Text = text;
             Raise(box, "OnKeyDown", new KeyEventArgs(Keys.Enter));

@@ -1,10 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using HPE;
 using HPE.PackFiles;
 using Xunit;
@@ -60,9 +62,13 @@ namespace CalbeRa.Tests
             }
         }
 
-        /// <summary>Reads the next command the editor sent: its text and data.</summary>
+        /// <summary>
+        /// Reads the next command the editor sent: its text and data. The editor's link is updated
+        /// while the command is awaited, so that one the editor sends in answer to the engine arrives.
+        /// </summary>
         public Tuple<string, byte[]> Read()
         {
+            Pump(() => mClient.Available > 0);
             byte kind = ReadBytes(1)[0];
             string text = Encoding.UTF8.GetString(ReadBytes(BitConverter.ToInt32(ReadBytes(4), 0)));
             byte[] data = ReadBytes(BitConverter.ToInt32(ReadBytes(4), 0));
@@ -180,6 +186,43 @@ namespace CalbeRa.Tests
         private static void SetProgramProperty(string name, object value)
         {
             typeof(MainForm).Assembly.GetType("CalbeRa.Program").GetProperty(name, BindingFlags.Public | BindingFlags.Static).SetValue(null, value);
+        }
+    }
+
+    /// <summary>
+    /// Answers the modal dialogs and message boxes that a job opens, from the idle loop that their
+    /// ShowDialog runs.
+    /// </summary>
+    public static class Dialogs
+    {
+        /// <summary>Runs answer on the next open modal form with the title.</summary>
+        public static void Answer(string title, Action<Form> answer)
+        {
+            EventHandler idle = null;
+            idle = (sender, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Text == title);
+                if (form == null)
+                    return;
+                Application.Idle -= idle;
+                answer(form);
+            };
+            Application.Idle += idle;
+        }
+
+        public static void Click(Form form, string button)
+        {
+            Panes.All<Button>(form).Single(b => b.Text == button).PerformClick();
+        }
+
+        /// <summary>Types the path into Mono's file dialog with the title and confirms it.</summary>
+        public static void ChooseFile(string title, string path)
+        {
+            Answer(title, dialog =>
+            {
+                dialog.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                Panes.All<Button>(dialog).Single(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            });
         }
     }
 }
