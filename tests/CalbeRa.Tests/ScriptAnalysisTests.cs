@@ -1,0 +1,62 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using HPE;
+using Xunit;
+
+namespace CalbeRa.Tests
+{
+    public class ScriptAnalysisTests
+    {
+        [Fact]
+        public void OptimalHealthMultiplierOfAWaveIsShownAndApplied()
+        {
+            MissionScriptDescription script = new MissionScriptDescription();
+            script.mScriptEvents.AddRange(new MissionScriptEvent[] {
+                new WaitTimeMissionEvent { mWaitTime = 5 },
+                new FormationScriptMarker(),
+                new WaveMissionEvent(),
+                new FormationScriptData { mFormationType = "A1", mFormationQuantity = 1, mSelectedMobTypeA = "Crawler" },
+                new SpawnGroundMobsEvent { mMobName = "Crawler", mHealthScale = 1 },
+                new WaitTimeMissionEvent { mWaitTime = 10 },
+                new FormationScriptMarker() });
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".script");
+            string notes = null;
+            HPSerializable.SaveToXMLFile(script, path, ref notes);
+            try
+            {
+                using (MainForm form = TestApp.CreateMainForm())
+                using (FakeEngine engine = new FakeEngine())
+                {
+                    form.Show();
+                    engine.Send("guntowervars 4 5");
+                    engine.Send("mobdescription", HPSerializable.ExportToBinaryBytes(
+                        new MobDescription { mMobName = "Crawler", mHealth = 100, mDifficultyFudgeFactor = 1.25f, mSpeed = 2 }));
+                    engine.Send("mobdescription 0");
+                    ToolStripButton toggle = Panes.Field<ToolStripButton>(form, "toolbarToggleScriptEditor");
+                    FakeEngine.Pump(() => toggle.Enabled);
+                    toggle.PerformClick();
+                    Dialogs.ChooseFile("Load Mission File", path);
+                    Panes.Field<ToolStripButton>(form.ScriptEditorWindow, "mLoadToolStripButton").PerformClick();
+                    Panes.Field<ToolStripButton>(form.ScriptEditorWindow, "mScriptAnalysisToolStripButton").PerformClick();
+
+                    ScriptAnalysisWindow analysis = Application.OpenForms.OfType<ScriptAnalysisWindow>().Single();
+                    DataGridView grid = Panes.Field<DataGridView>(analysis, "mDataGrid");
+                    // exposure: the wave's 10 s + 2 * range 5 / speed 2 = 15 s; H' = 15 * pathing 1 * DPS 4 = 60;
+                    // optimal = H' 60 * starting resources 200 / (health 100 * fudge 1.25) = 96
+                    Assert.Equal(96f, grid.Rows[0].Cells["colOptimalHealthMultiplier"].Value);
+
+                    Panes.Field<Button>(analysis, "mApplyMultipliersButton").PerformClick();
+                    MissionScriptDescription edited = Panes.Field<MissionScriptDescription>(form.ScriptEditorWindow, "mMissionScriptDescription");
+                    Assert.Equal(96f, edited.mScriptEvents.OfType<SpawnMobsEvent>().Single().mHealthScale);
+                    Assert.Equal(96f, edited.mScriptEvents.OfType<FormationScriptData>().Single().mMobHealthScaleTypeA);
+                    Assert.Equal(96f, grid.Rows[0].Cells["colCurrentHealthMultiplier"].Value);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+}
