@@ -9,23 +9,9 @@ namespace CalbeRa.Tests
 {
     public class PropertyEditorTests
     {
-        private static ValueEditorContainer Find(Control parent, string title)
-        {
-            foreach (Control child in parent.Controls)
-            {
-                ValueEditorContainer editor = child as ValueEditorContainer;
-                if (editor != null && editor.Title == title)
-                    return editor;
-                editor = Find(child, title);
-                if (editor != null)
-                    return editor;
-            }
-            return null;
-        }
-
         internal static T Control<T>(Control parent, string title) where T : Control
         {
-            return Find(parent, title).Controls.OfType<T>().Single();
+            return Panes.All<ValueEditorContainer>(parent).First(e => e.Title == title).Controls.OfType<T>().Single();
         }
 
         internal static void Raise(Control control, string method, params object[] args)
