@@ -4,6 +4,7 @@ namespace CalbeRa {
     using System;
     using System.Drawing;
     using System.Drawing.Imaging;
+    using System.Globalization;
     using System.IO;
     using System.Collections.Generic;
     using System.Windows.Forms;
@@ -463,6 +464,7 @@ namespace CalbeRa {
                             BlockPropertyWindow propWindow = new BlockPropertyWindow();
                             propWindow.AddObject(blockDescription, null);
                             propWindow.ShowDialog();
+                            propWindow.Dispose();
                         }
                     }
                     else if (e.Text.ToLower().StartsWith("worldblockdata")) {
@@ -503,15 +505,15 @@ namespace CalbeRa {
                     else if (e.Text.ToLower().StartsWith("guntowervars")) {
                         string[] tokens = e.Text.Split(new char[] { ' ' });
                         if (tokens.Length == 3) {
-                            float dpsPerResource = float.Parse(tokens[1]);
+                            float dpsPerResource = float.Parse(tokens[1], CultureInfo.InvariantCulture);
                             // A DPS of -1 means the engine has no tower values yet, so they are
                             // requested again until real values arrive.
                             if (dpsPerResource == -1.0f) {
                                 EngineInterface.RequestGunTowerVars();
                             }
                             else {
-                                CalbeRa.ScriptEditorWindow.TowerDpsPerResource = float.Parse(tokens[1]);
-                                CalbeRa.ScriptEditorWindow.TowerRange = float.Parse(tokens[2]);
+                                CalbeRa.ScriptEditorWindow.TowerDpsPerResource = float.Parse(tokens[1], CultureInfo.InvariantCulture);
+                                CalbeRa.ScriptEditorWindow.TowerRange = float.Parse(tokens[2], CultureInfo.InvariantCulture);
                             }
                         }
                     }
@@ -707,7 +709,10 @@ namespace CalbeRa {
                     if (serializable is MultiBlockSameIdEditorProperties) {
                         MultiBlockSameIdEditorProperties multiBlockSameIdEditorProperties = serializable as MultiBlockSameIdEditorProperties;
                         if (multiBlockSameIdEditorProperties != null) {
-                            // store our material names
+                            // store our material names; the previous previews are released first
+                            foreach (Tuple<string, Image> material in mBlockSupportedMaterials) {
+                                material.Item2?.Dispose();
+                            }
                             mBlockSupportedMaterials.Clear();
                             foreach (string materialName in multiBlockSameIdEditorProperties.mMaterialNames) {
                                 //get texture preview if it exists
@@ -721,7 +726,11 @@ namespace CalbeRa {
                         if (blockProperties != null) {
                             // store our bone names
                             mBoneNames = blockProperties.mBoneNames;
-                            // store our material names, and their preview images (if any)
+                            // store our material names, and their preview images (if any),
+                            // releasing the previous previews first
+                            foreach (Tuple<string, Image> material in mBlockSupportedMaterials) {
+                                material.Item2?.Dispose();
+                            }
                             mBlockSupportedMaterials.Clear();
                             foreach (string materialName in blockProperties.mMaterialNames) {
                                 Image i = GetDiffuseTextureFromMaterialAsset(materialName);
@@ -903,9 +912,11 @@ namespace CalbeRa {
             }
 
             EngineInterface.SerializeLevel(levelName, true);
-            // The dirty flag is cleared on every save, autosave included, so a later prompt will
-            // not ask about changes that only reached the autosave file.
-            mIsLevelDirty = false;
+            // Only a manual save clears the dirty flag: changes that reached only the autosave
+            // file still need saving to the level itself, so a later prompt asks about them.
+            if (autosave != true) {
+                mIsLevelDirty = false;
+            }
         }
         #region File menu item handlers
         private void saveToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -1058,6 +1069,15 @@ namespace CalbeRa {
                 else {
                     BlockTransformationWindow.Show();
                     TransformationEventsWindow.Show();
+
+                    // Transformation mode keeps the selection filter and grouping panes too.
+                    if (mSelectionFilterWindowIsVisible) {
+                        SelectionFilterWindow.Show();
+                    }
+
+                    if (mSelectionGroupingWindowIsVisible) {
+                        SelectionGroupingWindow.Show();
+                    }
                 }
             }
         }
@@ -1310,9 +1330,9 @@ namespace CalbeRa {
 
         private void toolbarSetCameraExtents_Click(object sender, EventArgs e) {
 
-            // The extents window toggles open and closed. Its reference is cleared only when it is
-            // closed here, not when the user closes it directly.
-            if( camExtentsWindow == null ) {
+            // The extents window toggles open and closed. A window the user closed directly is
+            // disposed, so the click opens a new one.
+            if( camExtentsWindow == null || camExtentsWindow.IsDisposed ) {
                 camExtentsWindow = new CameraExtentsWindow();
                 camExtentsWindow.Show();
             } else {

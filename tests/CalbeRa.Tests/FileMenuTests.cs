@@ -19,9 +19,22 @@ namespace CalbeRa.Tests
                 Assert.Equal("serializelevel 1 /levels/castle.dgw", Panes.ReadUntil(engine, "serializelevel"));
                 Assert.Equal("/levels/castle.dgw", form.Text);
 
+                engine.Send("leveldirty");
+                FakeEngine.Pump(() => form.mIsLevelDirty);
                 Timer autosave = Panes.Field<Timer>(form, "mAutoSaveTimer");
                 typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(autosave, new object[] { EventArgs.Empty });
                 Assert.Equal("serializelevel 1 /levels/castle_autosave.dgw", Panes.ReadUntil(engine, "serializelevel"));
+                Assert.Equal("/levels/castle.dgw", form.Text);
+
+                // the edits reached only the autosave file, so a new level still asks to save them
+                bool asked = false;
+                Dialogs.Answer("Save Changes?", box =>
+                {
+                    asked = true;
+                    Dialogs.Click(box, "Cancel");
+                });
+                Panes.Field<ToolStripMenuItem>(form, "newToolStripMenuItem").PerformClick();
+                Assert.True(asked);
                 Assert.Equal("/levels/castle.dgw", form.Text);
             }
         }
