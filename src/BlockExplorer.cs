@@ -504,6 +504,11 @@ namespace CalbeRa
             {
                 components.Dispose();
             }
+            // The thumbnail timer is not in components, so it is stopped here.
+            if (disposing)
+            {
+                mThumbnailRequestTimer.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -49,11 +49,14 @@ namespace CalbeRa
 
         protected override void OnGotFocus(EventArgs e)
         {
-            // Clears the box on every focus, including an earlier search. The flag is still false
-            // here when the placeholder was shown, so clearing it raises no TextChanged.
-            Text = "";
-            IsValidSearchText = true;
-            ForeColor = SystemColors.WindowText;
+            // Clears the placeholder only, so an earlier search stays. The flag is still false
+            // here, so clearing it raises no TextChanged.
+            if (!IsValidSearchText)
+            {
+                Text = "";
+                IsValidSearchText = true;
+                ForeColor = SystemColors.WindowText;
+            }
 
             base.OnGotFocus(e);
         }

@@ -75,6 +75,12 @@ namespace CalbeRa.Tests
                 search.Text = "road";
                 Assert.Equal(new[] { "Gravel Road" }, Names(form));
 
+                // coming back to the box keeps the search
+                Explorer(form).Focus();
+                search.Focus();
+                Assert.Equal("road", search.Text);
+                Assert.Equal(new[] { "Gravel Road" }, Names(form));
+
                 search.Text = "";
                 Explorer(form).Focus();
                 Assert.Equal("Search", search.Text);

@@ -96,10 +96,7 @@ namespace CalbeRa.Tests
             {
                 Control<ComboBox>(editor, "mSkyboxTexture").SelectedIndex = 1;
 
-                // a block list left by an earlier test may still ask for thumbnails
                 System.Tuple<string, byte[]> sent = engine.Read();
-                while (sent.Item1.StartsWith("requestblockthumbnaillocation"))
-                    sent = engine.Read();
                 Assert.Equal("setgameobjectproperties", sent.Item1);
                 HPSerializable imported = new HPSerializable();
                 Assert.True(HPSerializable.ImportFromBinaryBytes(ref imported, sent.Item2));
