@@ -66,6 +66,8 @@ namespace CalbeRa
         public void ClearBlockEntries(bool wait = true)
         {
             mEntries.Clear();
+            // The selection held the cleared entries, which no longer have a group index.
+            mSelectedEntries.Clear();
             mFlowLayoutPanel.Controls.Clear();
 
             // Deserialized groups are accepted only while this flag is set, which lasts until

@@ -162,6 +162,14 @@ namespace CalbeRa.Tests
                 // the refused name was not sent: the next name the engine hears is this one
                 Rename(second, "Gate");
                 Assert.Equal("setblockgroupname 1 Gate", Panes.ReadUntil(engine, "setblockgroupname"));
+
+                // reloaded groups replace the selected one, so Delete has nothing to delete
+                engine.Send("reloadblockgroup");
+                engine.Send("blockgroupdata Wall 1 0");
+                engine.Send("blockgroupdatafinished");
+                FakeEngine.Pump(() => form.SelectionGroupingWindow.mEntries.Select(e => e.mName).SequenceEqual(new[] { "Wall" }));
+                Panes.Field<ToolStripButton>(form.SelectionGroupingWindow, "mDeleteGroupButton").PerformClick();
+                Assert.Single(form.SelectionGroupingWindow.mEntries);
             }
         }
     }
