@@ -195,7 +195,7 @@ namespace CalbeRa
 
         private void mKeyframeList_MouseClick(object sender, MouseEventArgs e)
         {
-            int index = mTimeList.IndexFromPoint(e.Location);
+            int index = mKeyframeList.IndexFromPoint(e.Location);
             if (index != ListBox.NoMatches)
             {
                 EngineInterface.ChangeBlockTransformationKeyframe(index.ToString());

@@ -41,6 +41,14 @@ namespace CalbeRa.Tests
                 Assert.Equal("changeblocktransformationkeyframe 2", Panes.ReadUntil(engine, "changeblocktransformationkeyframe"));
                 Assert.Equal(new[] { "Base", "Drop", "Lift" }, Rows(form, "mKeyframeList"));
                 Assert.Equal(new[] { "0", "4", "2.5" }, Rows(form, "mTimeList"));
+
+                // a click on a keyframe's row, right of where the time list ends, selects that keyframe
+                ListBox keyframes = Panes.Field<ListBox>(form.BlockTransformationWindow, "mKeyframeList");
+                System.Drawing.Rectangle row = keyframes.GetItemRectangle(1);
+                int x = Panes.Field<ListBox>(form.BlockTransformationWindow, "mTimeList").ClientSize.Width + 2;
+                Assert.True(x < row.Right, "time list " + x + " keyframes " + row.Right);
+                PropertyEditorTests.Raise(keyframes, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, x, row.Y + 2, 0));
+                Assert.Equal("changeblocktransformationkeyframe 1", Panes.ReadUntil(engine, "changeblocktransformationkeyframe"));
             }
         }
 
