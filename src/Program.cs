@@ -105,6 +105,9 @@ namespace CalbeRa
             mEngineUpdateTimer.Stop();
 
             EngineInterface.Shutdown();
+
+            // Settings are written once the main form has closed, here on the UI thread.
+            Settings.Save();
         }
 
         public static void SetStatusLabel(string text)

@@ -45,15 +45,6 @@ namespace CalbeRa
         }
 
         /// <summary>
-        /// Writes settings to disk when the object is finalized, so changes are kept without an
-        /// explicit Save call; the save may show a message box from the finalizer thread.
-        /// </summary>
-        ~Settings()
-        {
-            Save();
-        }
-
-        /// <summary>
         /// Not serialized, so the port is always 4000 regardless of the saved file.
         /// </summary>
         [XmlIgnore]
@@ -101,14 +92,16 @@ namespace CalbeRa
 
         public static Settings Load()
         {
-            // A missing file gives defaults; a malformed file throws out of Deserialize.
+            // A missing file gives defaults; a malformed file throws out of Deserialize, and the
+            // file is closed either way.
             if (File.Exists(mSettingsFileName))
             {
-                FileStream fileStream = new FileStream(mSettingsFileName, FileMode.Open);
-                XmlSerializer serializer = new XmlSerializer(typeof(Settings));
-                Settings settings = (Settings)serializer.Deserialize(fileStream);
-                fileStream.Close();
-                return settings;
+                using (FileStream fileStream = new FileStream(mSettingsFileName, FileMode.Open))
+                {
+                    XmlSerializer serializer = new XmlSerializer(typeof(Settings));
+                    Settings settings = (Settings)serializer.Deserialize(fileStream);
+                    return settings;
+                }
             }
             return new Settings();
         }

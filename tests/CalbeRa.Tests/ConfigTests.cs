@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using Xunit;
 
 namespace CalbeRa.Tests
@@ -21,6 +23,33 @@ namespace CalbeRa.Tests
             }
             finally
             {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static void Discard()
+        {
+            new Settings();
+        }
+
+        [Fact]
+        public void DiscardedSettingsLeaveTheSettingsFileAlone()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            string workingDirectory = Directory.GetCurrentDirectory();
+            Directory.CreateDirectory(dir);
+            Directory.SetCurrentDirectory(dir);
+            try
+            {
+                Discard();
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                Assert.Empty(Directory.GetFiles(dir));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(workingDirectory);
                 Directory.Delete(dir, true);
             }
         }

@@ -147,9 +147,6 @@ namespace CalbeRa.Tests
             Directory.CreateDirectory(empty);
             Directory.SetCurrentDirectory(empty);
             Settings settings = new Settings();
-            // Settings saves itself when finalized; a test's settings must not land in the test's
-            // working directory.
-            GC.SuppressFinalize(settings);
             // Program.Main opens the Output before it builds the form; its log file goes here.
             Output output = new Output("CalbeRa_");
             Directory.SetCurrentDirectory(workingDirectory);
