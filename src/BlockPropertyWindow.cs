@@ -52,6 +52,7 @@ namespace CalbeRa
                 SuspendLayout();
                 mEditors.Remove(obj);
                 mLayoutPanel.Controls.Remove(editor);
+                editor.Dispose();
                 mLayoutPanel_SizeChanged(this, new EventArgs());
                 ResumeLayout();
             }

@@ -138,9 +138,9 @@ namespace CalbeRa
                         // add and set child control
                         
                         AddEditorToPanel(e.NewEditor);
-                        // The flow panel order follows the editor list; the new editor is placed
-                        // one slot after its list index.
-                        mLayoutPanel.Controls.SetChildIndex(e.NewEditor, insertionIndex + 1);
+                        // The flow panel order follows the editor list, so the new editor takes
+                        // its list index in the panel.
+                        mLayoutPanel.Controls.SetChildIndex(e.NewEditor, insertionIndex);
                         break;
                     }
                 }

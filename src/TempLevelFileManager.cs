@@ -26,7 +26,8 @@ namespace CalbeRa
 
         /// <summary>
         /// The finalizer runs at a time set by the garbage collector. A file that is still locked
-        /// makes File.Delete throw there.
+        /// there is left in the temp folder, since an exception thrown from a finalizer ends the
+        /// process.
         /// </summary>
         ~TempLevelFileManager()
         {
@@ -34,7 +35,13 @@ namespace CalbeRa
             {
                 if (File.Exists(filename))
                 {
-                    File.Delete(filename);
+                    try
+                    {
+                        File.Delete(filename);
+                    }
+                    catch (IOException)
+                    {
+                    }
                 }
             }
         }

@@ -59,9 +59,9 @@ namespace CalbeRa
                 mIndexList.Add(pair.Key);
             }
 
-            // Create list binding
+            // Create list binding; the rows are the name strings themselves, so no member is named
             mListBox.DataSource = new BindingSource(mNameList, null);
-            mListBox.DisplayMember = "Value";
+            mListBox.DisplayMember = "";
 
             mListBox.ClearSelected();
             mbUpdateSelection = true;
