@@ -68,9 +68,8 @@ namespace CalbeRa
             row.Cells["colWaveBonus"].Value = (float)waveBonus;
 
             // On the first calculation there is no saved adjustor yet, so every row starts at 1.
-            // Later passes read the saved list by row index; if a rebuild yields more waves than
-            // before, that index is out of range.
-            if (initialLoad)
+            // Later passes read the saved list by row index; a wave added since then starts at 1.
+            if (initialLoad || rowCount > difficultyColumn.Count)
             {
                 row.Cells["colDifficultyAdjustor"].Value = 1f;
             }
@@ -124,7 +123,9 @@ namespace CalbeRa
             float waveHP = 0f;
             float weightedSpeed = 0f;
             float exposureTime = 0f;
-            float pathingValue = float.Parse(mPathingValue.Text);
+            float pathingValue = 0f;
+            // An empty box, cleared to be retyped, counts as 0.
+            float.TryParse(mPathingValue.Text, out pathingValue);
             float hPrime = 0f;
             FormationScriptData formationData = null;
             SpawnMobsEvent lastSpawnEvent = null;
@@ -181,7 +182,8 @@ namespace CalbeRa
                     if (!inFormation)
                     {
                         // Converts the sum of health times speed into a health-weighted mean
-                        // speed. A wave with no spawns has waveHP 0 and gives NaN here.
+                        // speed. A wave with no spawns has waveHP 0 and gives NaN here, so its
+                        // hPrime is taken as 0 below.
                         weightedSpeed /= waveHP;
                         // Exposure is the wave duration plus the time to cross twice the tower
                         // range, e.g. waveTime 10, range 5, speed 2 gives 10 + 5 = 15.
@@ -194,11 +196,11 @@ namespace CalbeRa
                             // quantity 3: (8 - 5) * 2 = 6.
                             exposureTime -= Math.Max(0f, (delayBetweenFormations - 2f * towerRange / weightedSpeed) * (formationQuantity - 1));
                         }
-                        hPrime = exposureTime * pathingValue * towerDpsPerResource;
+                        hPrime = waveHP > 0f ? exposureTime * pathingValue * towerDpsPerResource : 0f;
 
                         // The current multiplier shown comes from the last spawn event in the
-                        // wave; the call fails if the wave had no spawn event.
-                        AddWave(waveTime, totalWaitTime, hPrime, waveHP, lastSpawnEvent.mHealthScale, waveBonus);
+                        // wave, and is 0 if the wave had no spawn event.
+                        AddWave(waveTime, totalWaitTime, hPrime, waveHP, lastSpawnEvent != null ? lastSpawnEvent.mHealthScale : 0f, waveBonus);
 
                         totalWaitTime = 0f;
                         waveTime = 0f;
@@ -234,9 +236,11 @@ namespace CalbeRa
 
                 if (row == 0)
                 {
-                    // Row 0 starts from the text box. Each later row adds the previous row's total
-                    // and income, so rows must be filled in order.
-                    cells["colTotalResources"].Value = float.Parse(mStartingResources.Text);
+                    // Row 0 starts from the text box, where empty text counts as 0. Each later row
+                    // adds the previous row's total and income, so rows must be filled in order.
+                    float startingResources = 0f;
+                    float.TryParse(mStartingResources.Text, out startingResources);
+                    cells["colTotalResources"].Value = startingResources;
                 }
                 else
                 {
@@ -251,13 +255,15 @@ namespace CalbeRa
         }
 
         /// <summary>
-        /// The optimal multiplier is hPrime * resources / base HP * adjustor. Current difficulty is
-        /// current / optimal, shown as 0 when the optimal value is 0 to avoid dividing by zero.
+        /// The optimal multiplier is hPrime * resources / base HP * adjustor, and 0 for a wave with
+        /// no base HP. Current difficulty is current / optimal, shown as 0 when the optimal value is
+        /// 0 to avoid dividing by zero.
         /// </summary>
         private void calculateOptimalMultiplier(int i)
         {
             DataGridViewCellCollection cells = mDataGrid.Rows[i].Cells;
-            cells["colOptimalHealthMultiplier"].Value = (float)cells["colHPrime"].Value * (float)cells["colTotalResources"].Value / (float)cells["colBaseWaveHP"].Value * float.Parse(cells["colDifficultyAdjustor"].Value.ToString());
+            float baseWaveHP = (float)cells["colBaseWaveHP"].Value;
+            cells["colOptimalHealthMultiplier"].Value = baseWaveHP == 0f ? 0f : (float)cells["colHPrime"].Value * (float)cells["colTotalResources"].Value / baseWaveHP * float.Parse(cells["colDifficultyAdjustor"].Value.ToString());
 
             float currentMultiplier = (float)cells["colCurrentHealthMultiplier"].Value;
             float optimalMultiplier = (float)cells["colOptimalHealthMultiplier"].Value;
@@ -323,6 +329,7 @@ namespace CalbeRa
                     MessageBox.Show("Could not load score settings.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
+            dialog.Dispose();
         }
 
         private void mDataGrid_CellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -369,6 +376,13 @@ namespace CalbeRa
             for (uint index = 0; index < ((List<MissionScriptEvent>)description.mScriptEvents).Count; index++)
             {
                 object scriptEvent = description.mScriptEvents[index];
+
+                // Events after the last wave in the grid (past the last closing marker, or in a
+                // wave added since the calculation) have no row and keep their multipliers.
+                if (waveIndex >= mDataGrid.Rows.Count)
+                {
+                    break;
+                }
 
                 if (scriptEvent is SpawnMobsEvent)
                 {

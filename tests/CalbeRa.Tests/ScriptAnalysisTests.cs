@@ -46,11 +46,32 @@ namespace CalbeRa.Tests
                     // optimal = H' 60 * starting resources 200 / (health 100 * fudge 1.25) = 96
                     Assert.Equal(96f, grid.Rows[0].Cells["colOptimalHealthMultiplier"].Value);
 
+                    // a second wave, of no formation and so of no spawn, is added after the calculation
+                    Dialogs.Answer("Select", dialog =>
+                    {
+                        Panes.Field<ListBox>(dialog, "mListBox").SelectedIndex = 0;
+                        Dialogs.Click(dialog, "OK");
+                    });
+                    Panes.Field<ToolStripButton>(form.ScriptEditorWindow, "mNewEventToolStripButton").PerformClick();
+                    Panes.Field<TextBox>(Panes.All<FormationChooser>(form.ScriptEditorWindow).Single(), "mFormationQuantity").Text = "0";
+
                     Panes.Field<Button>(analysis, "mApplyMultipliersButton").PerformClick();
                     MissionScriptDescription edited = Panes.Field<MissionScriptDescription>(form.ScriptEditorWindow, "mMissionScriptDescription");
                     Assert.Equal(96f, edited.mScriptEvents.OfType<SpawnMobsEvent>().Single().mHealthScale);
-                    Assert.Equal(96f, edited.mScriptEvents.OfType<FormationScriptData>().Single().mMobHealthScaleTypeA);
+                    Assert.Equal(new[] { 96f, 1f }, edited.mScriptEvents.OfType<FormationScriptData>().Select(f => f.mMobHealthScaleTypeA));
                     Assert.Equal(96f, grid.Rows[0].Cells["colCurrentHealthMultiplier"].Value);
+                    Assert.Equal(new object[] { 0f, 0f }, new[] { "colHPrime", "colOptimalHealthMultiplier" }.Select(c => grid.Rows[1].Cells[c].Value));
+
+                    // a box cleared to be retyped counts as 0 while the other box is edited
+                    TextBox pathing = Panes.Field<TextBox>(analysis, "mPathingValue");
+                    TextBox resources = Panes.Field<TextBox>(analysis, "mStartingResources");
+                    pathing.Text = "";
+                    resources.Text = "300";
+                    Assert.Equal(0f, grid.Rows[0].Cells["colHPrime"].Value);
+                    resources.Text = "";
+                    pathing.Text = "2";
+                    Assert.Equal(0f, grid.Rows[0].Cells["colTotalResources"].Value);
+                    Assert.Equal(120f, grid.Rows[0].Cells["colHPrime"].Value);
                 }
             }
             finally
