@@ -122,9 +122,10 @@ namespace CalbeRa
                 if (pairs.TryGetValue(obj, out pe))
                 {
                     SuspendLayout();
-                    mLayoutPanel_SizeChanged(this, new EventArgs());
+                    mLayoutPanel_SizeChanged(panel, new EventArgs());
                     pairs.Remove(obj);
                     panel.Controls.Remove(pe);
+                    pe.Dispose();
                     ResumeLayout();
                 }
             }
@@ -132,9 +133,12 @@ namespace CalbeRa
 
         private void Reset()
         {
-            mMissionLayoutPanel.Controls.Clear();
-            mEditorLayoutPanel.Controls.Clear();
-            mListLayoutPanel.Controls.Clear();
+            // Disposing a control also takes it out of its panel.
+            foreach (Control panel in new Control[] { mMissionLayoutPanel, mEditorLayoutPanel, mListLayoutPanel })
+            {
+                for (int i = panel.Controls.Count - 1; i >= 0; i--)
+                    panel.Controls[i].Dispose();
+            }
 
             Dictionary<object, PropertyEditor> pairs = null;
 
@@ -1115,6 +1119,7 @@ namespace CalbeRa
                     else
                     {
                         mSelectedIndex = -1;
+                        mSelectedButton = null;
                     }
                 }
             }

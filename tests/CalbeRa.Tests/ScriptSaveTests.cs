@@ -28,6 +28,30 @@ namespace CalbeRa.Tests
         }
 
         [Fact]
+        public void DeletingTheLastEventSelectsNoneAndARefreshShowsTheFirst()
+        {
+            MissionScriptDescription script = new MissionScriptDescription();
+            script.mScriptEvents.Add(new WaitTimeMissionEvent { mWaitTime = 1 });
+            script.mScriptEvents.Add(new WaitTimeMissionEvent { mWaitTime = 2 });
+            using (ScriptEditorWindow window = new ScriptEditorWindow())
+            {
+                MethodInfo click = typeof(ScriptEditorWindow).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                typeof(ScriptEditorWindow).GetMethod("SetupPanels", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { script, "" });
+                FlowLayoutPanel list = Panes.Field<FlowLayoutPanel>(window, "mListLayoutPanel");
+                FlowLayoutPanel editors = Panes.Field<FlowLayoutPanel>(window, "mEditorLayoutPanel");
+                click.Invoke(window, new object[] { list.Controls[1], null });
+                Panes.Field<ToolStripButton>(window, "mDeleteEventToolStripButton").PerformClick();
+
+                window.Refresh();
+                Assert.Equal("1", PropertyEditorTests.Control<TextBox>(editors, "mWaitTime").Text);
+
+                window.RemoveObject(script.mScriptEvents[0], editors);
+                Assert.Empty(editors.Controls);
+                Application.RemoveMessageFilter(window);
+            }
+        }
+
+        [Fact]
         public void TypedValueIsSavedBeforeItsCommitAndCommittedOnLeaving()
         {
             WaitTimeMissionEvent wait = new WaitTimeMissionEvent();
