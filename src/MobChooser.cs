@@ -32,9 +32,10 @@ namespace CalbeRa
         public MobDescription SelectedMob
         {
             get { return (MobDescription)mMobComboBox.SelectedValue; }
-            // FindString is a prefix match and returns -1 when nothing matches, which leaves the
-            // combo box with no selection. A null value is ignored and keeps the current choice.
-            set { if (value != null) { int k = mMobComboBox.FindString(value.mMobName); mMobComboBox.SelectedIndex = k; } }
+            // FindStringExact matches the whole name and returns -1 when nothing matches. A name
+            // the list does not hold, like a null value, is ignored and keeps the current choice,
+            // since the chooser always has a mob selected.
+            set { if (value != null) { int k = mMobComboBox.FindStringExact(value.mMobName); if (k != -1) mMobComboBox.SelectedIndex = k; } }
         }
 
         public float HealthScale 

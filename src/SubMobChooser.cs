@@ -123,10 +123,11 @@ namespace CalbeRa
                 // A null value leaves the current selection unchanged rather than clearing it.
                 if (value != null)
                 {
-                    // FindString matches by prefix, not whole name, and returns -1 when nothing
-                    // matches, which clears the selection.
-                    int index = mSubMobSpawnComboBox.FindString(value.mMobName);
-                    mSubMobSpawnComboBox.SelectedIndex = index;
+                    // FindStringExact matches the whole name and returns -1 when nothing
+                    // matches; such a name keeps the current selection, as in MobChooser.
+                    int index = mSubMobSpawnComboBox.FindStringExact(value.mMobName);
+                    if (index != -1)
+                        mSubMobSpawnComboBox.SelectedIndex = index;
                 }
             }
         }

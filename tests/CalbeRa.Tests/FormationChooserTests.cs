@@ -102,6 +102,15 @@ namespace CalbeRa.Tests
         }
 
         [Fact]
+        public void MobTheListDoesNotHoldKeepsTheChosenMob()
+        {
+            FormationChooser fc = NewWave();
+            fc.SelectedMobTypeA = Mob("Tank");
+            fc.SelectedMobTypeA = new MobDescription { mMobName = "Ghost" };
+            Assert.Equal("Tank", fc.SelectedMobTypeA.mMobName);
+        }
+
+        [Fact]
         public void QuantityThatDoesNotParseReadsAsOne()
         {
             FormationChooser fc = NewWave();
