@@ -80,8 +80,7 @@ namespace CalbeRa
         }
 
         /// <summary>
-        /// Linear search by exact name; returns null when no mob matches, and the caller
-        /// dereferences the result without a check.
+        /// Linear search by exact name; returns null when no mob matches.
         /// </summary>
         private MobDescription GetMobDescriptionFromName(string name)
         {
@@ -154,10 +153,13 @@ namespace CalbeRa
                     SpawnMobsEvent spawnEvent = scriptEvent as SpawnMobsEvent;
                     MobDescription mob = GetMobDescriptionFromName(spawnEvent.mMobName);
                     // Health is weighted by the fudge factor so that speed is averaged by
-                    // effective health.
-                    float mobHP = mob.mHealth * mob.mDifficultyFudgeFactor;
-                    waveHP += mobHP;
-                    weightedSpeed += mobHP * mob.mSpeed;
+                    // effective health. A mob the engine does not list adds no health.
+                    if (mob != null)
+                    {
+                        float mobHP = mob.mHealth * mob.mDifficultyFudgeFactor;
+                        waveHP += mobHP;
+                        weightedSpeed += mobHP * mob.mSpeed;
+                    }
                     lastSpawnEvent = spawnEvent;
                 }
                 else if (scriptEvent is FormationScriptData)

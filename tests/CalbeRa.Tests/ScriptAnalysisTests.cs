@@ -17,6 +17,7 @@ namespace CalbeRa.Tests
                 new FormationScriptMarker(),
                 new WaveMissionEvent(),
                 new FormationScriptData { mFormationType = "A1", mFormationQuantity = 1, mSelectedMobTypeA = "Crawler" },
+                new SpawnGroundMobsEvent { mMobName = "Ghost", mHealthScale = 1 },
                 new SpawnGroundMobsEvent { mMobName = "Crawler", mHealthScale = 1 },
                 new WaitTimeMissionEvent { mWaitTime = 10 },
                 new FormationScriptMarker() });
@@ -43,7 +44,7 @@ namespace CalbeRa.Tests
                     ScriptAnalysisWindow analysis = Application.OpenForms.OfType<ScriptAnalysisWindow>().Single();
                     DataGridView grid = Panes.Field<DataGridView>(analysis, "mDataGrid");
                     // exposure: the wave's 10 s + 2 * range 5 / speed 2 = 15 s; H' = 15 * pathing 1 * DPS 4 = 60;
-                    // optimal = H' 60 * starting resources 200 / (health 100 * fudge 1.25) = 96
+                    // optimal = H' 60 * starting resources 200 / (health 100 * fudge 1.25; the unlisted Ghost adds none) = 96
                     Assert.Equal(96f, grid.Rows[0].Cells["colOptimalHealthMultiplier"].Value);
 
                     // a second wave, of no formation and so of no spawn, is added after the calculation
@@ -57,7 +58,7 @@ namespace CalbeRa.Tests
 
                     Panes.Field<Button>(analysis, "mApplyMultipliersButton").PerformClick();
                     MissionScriptDescription edited = Panes.Field<MissionScriptDescription>(form.ScriptEditorWindow, "mMissionScriptDescription");
-                    Assert.Equal(96f, edited.mScriptEvents.OfType<SpawnMobsEvent>().Single().mHealthScale);
+                    Assert.Equal(new[] { 96f, 96f }, edited.mScriptEvents.OfType<SpawnMobsEvent>().Select(e => e.mHealthScale));
                     Assert.Equal(new[] { 96f, 1f }, edited.mScriptEvents.OfType<FormationScriptData>().Select(f => f.mMobHealthScaleTypeA));
                     Assert.Equal(96f, grid.Rows[0].Cells["colCurrentHealthMultiplier"].Value);
                     Assert.Equal(new object[] { 0f, 0f }, new[] { "colHPrime", "colOptimalHealthMultiplier" }.Select(c => grid.Rows[1].Cells[c].Value));
