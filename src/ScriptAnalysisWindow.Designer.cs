@@ -120,7 +120,7 @@ namespace CalbeRa
             this.mPathingValue.Name = "mPathingValue";
             this.mPathingValue.Size = new System.Drawing.Size(100, 20);
             this.mPathingValue.TabIndex = 1;
-            this.mPathingValue.Text = "1.0";
+            this.mPathingValue.Text = "1";
             this.mPathingValue.TextChanged += new System.EventHandler(this.mPathingValue_TextChanged);
             // 
             // mStartingResources

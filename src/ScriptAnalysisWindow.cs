@@ -290,7 +290,7 @@ namespace CalbeRa
             }
             else if (mPathingValue.Text != "")
             {
-                mPathingValue.Text = "1.0";
+                mPathingValue.Text = "1";
             }
         }
 

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -24,6 +25,9 @@ namespace CalbeRa.Tests
             string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".script");
             string notes = null;
             HPSerializable.SaveToXMLFile(script, path, ref notes);
+            // a comma-decimal culture: the analysis defaults read the same as anywhere
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             try
             {
                 using (MainForm form = TestApp.CreateMainForm())
@@ -77,6 +81,7 @@ namespace CalbeRa.Tests
             }
             finally
             {
+                CultureInfo.CurrentCulture = culture;
                 File.Delete(path);
             }
         }
