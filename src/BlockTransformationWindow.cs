@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 using HPE;
 
@@ -177,7 +178,7 @@ namespace CalbeRa
                 if (val)
                 {
                     mTimeList.Items[index] = fTime.ToString();
-                    EngineInterface.ModifyBlockTransformationTime(index.ToString(), mKeyframeList.Items[index].ToString(), fTime.ToString());
+                    EngineInterface.ModifyBlockTransformationTime(index.ToString(), mKeyframeList.Items[index].ToString(), fTime.ToString(CultureInfo.InvariantCulture));
                 }
             }
         }
