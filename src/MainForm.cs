@@ -21,51 +21,51 @@ namespace CalbeRa {
             ConfigFilePath = Program.DG2StorageDirectory + "editorConfig.txt";
 
             LeftDockWidth = 250;
-            BlockTransformationWindow = (BlockTransformationWindow)CreateDockableWindow<BlockTransformationWindow>(DockStyle.Left, DockStyle.Left, (Form)this);
+            BlockTransformationWindow = (BlockTransformationWindow)CreateDockableWindow<BlockTransformationWindow>(DockStyle.Left, DockStyle.Left, this);
             BlockTransformationWindow.TitleBarDockingEnabled = true;
             BlockTransformationWindow.TitleBarWindowMoveEnabled = false;
 
-            BlockWindow = (BlockWindow)CreateDockableWindow<BlockWindow>(DockStyle.Left, DockStyle.Left, (Form)this);
+            BlockWindow = (BlockWindow)CreateDockableWindow<BlockWindow>(DockStyle.Left, DockStyle.Left, this);
             BlockWindow.ItemSelectionChanged += new BlockWindow.BlockWindowItemSelectionChangedEventHandler(BlockWindow_ItemSelectionChanged);
             BlockWindow.TitleBarDockingEnabled = true;
             BlockWindow.TitleBarWindowMoveEnabled = false;
             BlockWindow.Show();
           
-            MessageWindow = (MessageWindow)CreateDockableWindow<MessageWindow>(DockStyle.Bottom, DockStyle.Bottom, (Form)this);
+            MessageWindow = (MessageWindow)CreateDockableWindow<MessageWindow>(DockStyle.Bottom, DockStyle.Bottom, this);
             MessageWindow.TitleBarDockingEnabled = true;
             MessageWindow.TitleBarWindowMoveEnabled = false;
             MessageWindow.dockSize = 400;
             
-            PropertyWindow = (PropertyWindow)CreateDockableWindow<PropertyWindow>(DockStyle.Bottom, DockStyle.Bottom, (Form)this);
+            PropertyWindow = (PropertyWindow)CreateDockableWindow<PropertyWindow>(DockStyle.Bottom, DockStyle.Bottom, this);
             PropertyWindow.TitleBarDockingEnabled = true;
             PropertyWindow.TitleBarWindowMoveEnabled = false;
             PropertyWindow.Show();
 
-            SelectionGroupingWindow = (SelectionGroupingWindow)CreateDockableWindow<SelectionGroupingWindow>(DockStyle.Bottom, DockStyle.Bottom, (Form)this);
+            SelectionGroupingWindow = (SelectionGroupingWindow)CreateDockableWindow<SelectionGroupingWindow>(DockStyle.Bottom, DockStyle.Bottom, this);
             SelectionGroupingWindow.TitleBarDockingEnabled = true;
             SelectionGroupingWindow.TitleBarWindowMoveEnabled = false;
             SelectionGroupingWindow.Show();
             SelectionGroupingWindow.dockSize = 325;
 
-            SelectionFilterWindow = (SelectionFilterWindow)CreateDockableWindow<SelectionFilterWindow>(DockStyle.Bottom, DockStyle.Bottom, (Form)this);
+            SelectionFilterWindow = (SelectionFilterWindow)CreateDockableWindow<SelectionFilterWindow>(DockStyle.Bottom, DockStyle.Bottom, this);
             SelectionFilterWindow.TitleBarDockingEnabled = true;
             SelectionFilterWindow.TitleBarWindowMoveEnabled = false;
             SelectionFilterWindow.Show();
             SelectionFilterWindow.dockSize = 150;
 
-            WorldAssetsWindow = (WorldAssetsWindow)CreateDockableWindow<WorldAssetsWindow>(DockStyle.Bottom, DockStyle.Bottom, (Form)this);
+            WorldAssetsWindow = (WorldAssetsWindow)CreateDockableWindow<WorldAssetsWindow>(DockStyle.Bottom, DockStyle.Bottom, this);
             WorldAssetsWindow.TitleBarDockingEnabled = true;
             WorldAssetsWindow.TitleBarWindowMoveEnabled = false;
             WorldAssetsWindow.dockSize = 150;
             WorldAssetsWindow.Show();
             WorldAssetsWindow.ToggleDock();
 
-            TransformationEventsWindow = (TransformationEventsWindow)CreateDockableWindow<TransformationEventsWindow>(DockStyle.Bottom, DockStyle.Bottom, (Form)this);
+            TransformationEventsWindow = (TransformationEventsWindow)CreateDockableWindow<TransformationEventsWindow>(DockStyle.Bottom, DockStyle.Bottom, this);
             TransformationEventsWindow.TitleBarDockingEnabled = true;
             TransformationEventsWindow.TitleBarWindowMoveEnabled = false;
             TransformationEventsWindow.dockSize = 600;
 
-            EngineWindow = (EngineWindow)CreateDockableWindow<EngineWindow>(DockStyle.Fill, DockStyle.Fill, (Form)this);
+            EngineWindow = (EngineWindow)CreateDockableWindow<EngineWindow>(DockStyle.Fill, DockStyle.Fill, this);
             EngineWindow.IsUndockable = false;
             EngineWindow.TitleBarDockingEnabled = true;
             EngineWindow.TitleBarWindowMoveEnabled = false;
@@ -73,7 +73,7 @@ namespace CalbeRa {
 
             EngineWindow.Show();
 
-            ScriptEditorWindow = (ScriptEditorWindow)CreateDockableWindow<ScriptEditorWindow>(DockStyle.None, DockStyle.None, (Form)this);
+            ScriptEditorWindow = (ScriptEditorWindow)CreateDockableWindow<ScriptEditorWindow>(DockStyle.None, DockStyle.None, this);
             ScriptEditorWindow.IsUndockable = true;
 
             SelectionFilterWindow.SetEngineWindowRef(EngineWindow);

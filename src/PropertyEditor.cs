@@ -58,7 +58,7 @@ namespace CalbeRa
         private void AddEditorToPanel(ValueEditorContainer editor)
         {
             this.SuspendLayout();
-            mLayoutPanel.Controls.Add(editor as UserControl);
+            mLayoutPanel.Controls.Add(editor);
             // Any child resizing or hiding recomputes this control's height through OnNeedResize.
             editor.SizeChanged += new EventHandler(OnNeedResize);
             editor.VisibleChanged += new EventHandler(OnNeedResize);

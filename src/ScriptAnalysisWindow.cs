@@ -135,7 +135,7 @@ namespace CalbeRa
             // A FormationScriptMarker toggles in and out of a formation; the closing marker ends a
             // wave. Wait times inside the block count toward the wave time, and all wait times
             // since the last wave count toward the total.
-            for (uint index = 0; index < ((List<MissionScriptEvent>)description.mScriptEvents).Count; index++)
+            for (uint index = 0; index < description.mScriptEvents.Count; index++)
             {
                 object scriptEvent = description.mScriptEvents[index];
 
@@ -231,7 +231,7 @@ namespace CalbeRa
                 DataGridViewCellCollection cells = mDataGrid.Rows[row].Cells;
                 // Income per tick rises by the slope every mWaveStep waves. With offset 2, slope 1
                 // and step 5, rows 0 to 4 give 2 and rows 5 to 9 give 3.
-                cells["colResPerTick"].Value = (float)scoreSettings.mResourceGrowthOffset + scoreSettings.mResourceGrowthSlope * (float)Math.Floor(row / (float)scoreSettings.mWaveStep);
+                cells["colResPerTick"].Value = scoreSettings.mResourceGrowthOffset + scoreSettings.mResourceGrowthSlope * (float)Math.Floor(row / (float)scoreSettings.mWaveStep);
 
                 float bonus = (float)cells["colWaveBonus"].Value;
                 cells["colResPerWave"].Value = bonus + (float)cells["colTotalWaitTime"].Value * (float)cells["colResPerTick"].Value;
@@ -375,7 +375,7 @@ namespace CalbeRa
             // Walks the events the same way CalculateValues does, so waveIndex lines up with the
             // grid rows. Every spawn and formation inside a wave receives that row's optimal
             // multiplier.
-            for (uint index = 0; index < ((List<MissionScriptEvent>)description.mScriptEvents).Count; index++)
+            for (uint index = 0; index < description.mScriptEvents.Count; index++)
             {
                 object scriptEvent = description.mScriptEvents[index];
 
