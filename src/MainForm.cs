@@ -351,9 +351,7 @@ namespace CalbeRa {
                         // never taken.
                         string[] eventsList = e.Text.Substring("blocktransformevents".Length).Split(new char[] { ';', ',' });
                         if (eventsList.Length > 0) {
-                            string[] OnlyEventData = new string[eventsList.Length];
-                            Array.Copy(eventsList, 0, OnlyEventData, 0, eventsList.Length);
-                            OnHandleBlockTransformEvents(OnlyEventData);
+                            OnHandleBlockTransformEvents(eventsList);
                         }
                         else {
                             OnHandleBlockTransformEvents(null);
@@ -363,27 +361,21 @@ namespace CalbeRa {
                     else if (e.Text.ToLower().StartsWith("skyboxtexturelist")) {
                         string[] textureList = e.Text.Substring("skyboxtexturelist".Length).Split(new char[] { ';' });
                         if (textureList.Length > 0) {
-                            string[] textureList2 = new string[textureList.Length];
-                            Array.Copy(textureList, 0, textureList2, 0, textureList.Length);
-                            OnHandleSkyboxTextureListReceived(textureList2);
+                            OnHandleSkyboxTextureListReceived(textureList);
                         }
                         break;
                     }
                     else if (e.Text.ToLower().StartsWith("biomechoiceslist")) {
                         string[] list = e.Text.Substring("biomechoiceslist".Length).Split(new char[] { ';' });
                         if (list.Length > 0) {
-                            string[] list2 = new string[list.Length];
-                            Array.Copy(list, 0, list2, 0, list.Length);
-                            OnHandleBiomeChoicesListReceived(list2);
+                            OnHandleBiomeChoicesListReceived(list);
                         }
                         break;
                     }
                     else if (e.Text.ToLower().StartsWith("luttexturelist")) {
                         string[] textureList = e.Text.Substring("luttexturelist".Length).Split(new char[] { ';' });
                         if (textureList.Length > 0) {
-                            string[] textureList2 = new string[textureList.Length];
-                            Array.Copy(textureList, 0, textureList2, 0, textureList.Length);
-                            OnHandleLUTTextureListReceived(textureList2);
+                            OnHandleLUTTextureListReceived(textureList);
                         }
                         break;
                     }
@@ -396,18 +388,14 @@ namespace CalbeRa {
                             EngineInterface.RequestParticleEffectList();
                         }
                         else {
-                            string[] effectList2 = new string[effectList.Length];
-                            Array.Copy(effectList, 0, effectList2, 0, effectList.Length);
-                            OnHandleParticleEffectListReceived(effectList2);
+                            OnHandleParticleEffectListReceived(effectList);
                         }
                         break;
                     }
                     else if (e.Text.ToLower().StartsWith("roadmateriallist")) {
                         string[] roadMaterialList = e.Text.Substring("roadmateriallist".Length).Split(new char[] { ';' });
                         if (roadMaterialList.Length > 0) {
-                            string[] roadMaterialList2 = new string[roadMaterialList.Length];
-                            Array.Copy(roadMaterialList, 0, roadMaterialList2, 0, roadMaterialList.Length);
-                            OnHandleRoadMaterialListReceived(roadMaterialList2);
+                            OnHandleRoadMaterialListReceived(roadMaterialList);
                             break;
                         }
                         // This request runs only when the split yields no elements, which Split
@@ -1093,8 +1081,7 @@ namespace CalbeRa {
                 // at a temporary file. This keeps autosave and manual saves off the real level
                 // until the test ends.
                 mActualLevelName = mCurrentLevelName;
-                string tempName = mTempLevelFileManager.GetNewTempLevelName();
-                mCurrentLevelName = tempName;
+                mCurrentLevelName = mTempLevelFileManager.GetNewTempLevelName();
                 mTestingLevel = true;
                 toolbarTestMap.Image = global::CalbeRa.Properties.Resources.stop;
                 openToolStripMenuItem.Enabled = false;

@@ -828,8 +828,7 @@ namespace CalbeRa
                 if (dropTarget == null)
                     return;
 
-                object obj = e.Data.GetData(typeof(Button));
-                droppedButton = obj as Button;
+                droppedButton = e.Data.GetData(typeof(Button)) as Button;
             }
             else
             {
@@ -1186,8 +1185,7 @@ namespace CalbeRa
                 // 7 is the length of "Bonus: ", so the rest of the label is the number written by
                 // the setters below. The label text is the only place the bonus is held between
                 // edits.
-                string numberString = mWaveKillBonusButton.Text.Substring(7);
-                return uint.Parse(numberString);
+                return uint.Parse(mWaveKillBonusButton.Text.Substring(7));
             }
 
             return 0;

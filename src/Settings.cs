@@ -29,8 +29,7 @@ namespace CalbeRa
         {
             get
             {
-                string engineExePath = Path.GetDirectoryName(Program.Settings.EngineExeFullPath);
-                return engineExePath;
+                return Path.GetDirectoryName(Program.Settings.EngineExeFullPath);
             }
         }
 
@@ -99,8 +98,7 @@ namespace CalbeRa
                 using (FileStream fileStream = new FileStream(mSettingsFileName, FileMode.Open))
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(Settings));
-                    Settings settings = (Settings)serializer.Deserialize(fileStream);
-                    return settings;
+                    return (Settings)serializer.Deserialize(fileStream);
                 }
             }
             return new Settings();
