@@ -217,10 +217,10 @@ namespace CalbeRa
         private void LoadDescriptions()
         {
             int num = 1;
-            bool firstFormation = false;
+            bool inFormation = false;
 
             // A wave formation is stored as an opening FormationScriptMarker, its contents and a
-            // closing FormationScriptMarker. firstFormation is true while inside such a block. The
+            // closing FormationScriptMarker. inFormation is true while inside such a block. The
             // block gets one button, tagged with the index of its opening marker. Events inside
             // the block get no button, and num advances only on the closing marker. For example,
             // events [X, M, a, b, M, Y] give buttons "1. X" (tag 0), "2. WaveFormationEvent" (tag
@@ -231,20 +231,20 @@ namespace CalbeRa
 
                 if (mse is FormationScriptMarker)
                 {
-                    if (firstFormation == false)
+                    if (inFormation == false)
                     {
                         Button btn = CreateListControl(num.ToString() + ".   " + cWaveFormationEventString, i);
                         mListLayoutPanel.Controls.Add(btn);
                     }
-                    else if (firstFormation == true)
+                    else if (inFormation == true)
                     {
                         num++;
                     }
-                    firstFormation = !firstFormation;
+                    inFormation = !inFormation;
                 }
                 else
                 {
-                    if (firstFormation == false)
+                    if (inFormation == false)
                     {
                         Button btn = CreateListControl(num.ToString() + ".   " + mMissionScriptDescription.mScriptEvents[i].ToString(), i);
                         mListLayoutPanel.Controls.Add(btn);
@@ -320,7 +320,7 @@ namespace CalbeRa
         {
             int num = 1;
             uint waveNum = 0;
-            bool firstFormation = false;
+            bool inFormation = false;
             MissionScriptEvent mse = null;
 
             // Walks the events in the same way as LoadDescriptions, but reuses the existing
@@ -334,22 +334,22 @@ namespace CalbeRa
 
                 if (mse is FormationScriptMarker)
                 {
-                    if (firstFormation == false)
+                    if (inFormation == false)
                     {
                         Button btn = mListLayoutPanel.Controls[num - 1] as Button;
                         btn.Tag = i;
                         waveNum++;
                         btn.Text = num.ToString() + ".   [" + waveNum + "] " + cWaveFormationEventString;
                     }
-                    else if (firstFormation == true)
+                    else if (inFormation == true)
                     {
                         num++;
                     }
-                    firstFormation = !firstFormation;
+                    inFormation = !inFormation;
                 }
                 else
                 {
-                    if (firstFormation == false)
+                    if (inFormation == false)
                     {
                         Button btn = mListLayoutPanel.Controls[num - 1] as Button;
                         btn.Tag = i;
@@ -551,8 +551,8 @@ namespace CalbeRa
             {
                 if (scriptEvents[k] is SpawnGroundMobsEvent)
                 {
-                    SpawnGroundMobsEvent obj = scriptEvents[k] as SpawnGroundMobsEvent;
-                    obj.mWaveBonus = waveBonus;
+                    SpawnGroundMobsEvent spawnEvent = scriptEvents[k] as SpawnGroundMobsEvent;
+                    spawnEvent.mWaveBonus = waveBonus;
                     break;
                 }
             }
@@ -1204,7 +1204,7 @@ namespace CalbeRa
         private void SetMobSpawnEventWaveIds()
         {
             uint waveId = 0;
-            bool firstFormation = false;
+            bool inFormation = false;
             MissionScriptEvent mse = null;
 
             for (int i = 0; i < mMissionScriptDescription.mScriptEvents.Count; i++)
@@ -1212,16 +1212,16 @@ namespace CalbeRa
                 mse = mMissionScriptDescription.mScriptEvents[i];
                 if (mse is FormationScriptMarker)
                 {
-                    if (firstFormation == false)
+                    if (inFormation == false)
                     {
                         waveId++;
                     }
-                    firstFormation = !firstFormation;
+                    inFormation = !inFormation;
                 }
                 else if (mse is SpawnGroundMobsEvent)
                 {
-                    SpawnGroundMobsEvent obj = mse as SpawnGroundMobsEvent;
-                    obj.mWaveId = waveId;
+                    SpawnGroundMobsEvent spawnEvent = mse as SpawnGroundMobsEvent;
+                    spawnEvent.mWaveId = waveId;
                 }
             }
         }
