@@ -449,12 +449,12 @@ namespace CalbeRa
             group.State = WinApiConst.ListViewGroupState.Collapsible;
             group.GroupId = groupId;
 
-            IntPtr W = Marshal.AllocHGlobal(Marshal.SizeOf(group));
-            Marshal.StructureToPtr(group, W, false);
-            WinApiConst.SendMessage(Handle, LVM_SETGROUPINFO, (IntPtr)groupId, W);
+            IntPtr lParam = Marshal.AllocHGlobal(Marshal.SizeOf(group));
+            Marshal.StructureToPtr(group, lParam, false);
+            WinApiConst.SendMessage(Handle, LVM_SETGROUPINFO, (IntPtr)groupId, lParam);
             // SendMessage returns only after the control has handled the message, so the buffer
             // can be freed here.
-            Marshal.FreeHGlobal(W);
+            Marshal.FreeHGlobal(lParam);
         }
 
         // ListViewGroup.ID is not public, so it is read through reflection

@@ -67,8 +67,8 @@ namespace CalbeRa
         {   
             foreach (var pair in mEditors)
             {
-                var width = mLayoutPanel.VerticalScroll.Visible ? SystemInformation.VerticalScrollBarWidth : 0;
-                pair.Value.Width = mLayoutPanel.Width - width - pair.Value.Margin.Left - pair.Value.Margin.Right;
+                var vScrollBarWidth = mLayoutPanel.VerticalScroll.Visible ? SystemInformation.VerticalScrollBarWidth : 0;
+                pair.Value.Width = mLayoutPanel.Width - vScrollBarWidth - pair.Value.Margin.Left - pair.Value.Margin.Right;
             }
         }
         

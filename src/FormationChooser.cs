@@ -24,19 +24,19 @@ namespace CalbeRa
         // returned, as MobChooser does.
         public int FormationQuantity
         {
-            get { int mValue; if (int.TryParse(mFormationQuantity.Text, out mValue)) return mValue; else { mValue = 1; mFormationQuantity.Text = mValue.ToString(); return mValue; } }
+            get { int result; if (int.TryParse(mFormationQuantity.Text, out result)) return result; else { result = 1; mFormationQuantity.Text = result.ToString(); return result; } }
             set { mFormationQuantity.Text = value.ToString(); }
         }
 
         public float FormationSpawnInterval
         {
-            get { float mValue; if (float.TryParse(mFormationSpawnInterval.Text, out mValue)) return mValue; else { mValue = 1; mFormationSpawnInterval.Text = mValue.ToString(); return mValue; } }
+            get { float result; if (float.TryParse(mFormationSpawnInterval.Text, out result)) return result; else { result = 1; mFormationSpawnInterval.Text = result.ToString(); return result; } }
             set { mFormationSpawnInterval.Text = value.ToString(); }
         }
 
         public float DelayBetweenFormations
         {
-            get { float mValue; if (float.TryParse(mDelayBetweenFormations.Text, out mValue)) return mValue; else { mValue = 1; mDelayBetweenFormations.Text = mValue.ToString(); return mValue; } }
+            get { float result; if (float.TryParse(mDelayBetweenFormations.Text, out result)) return result; else { result = 1; mDelayBetweenFormations.Text = result.ToString(); return result; } }
             set { mDelayBetweenFormations.Text = value.ToString(); }
         }
 

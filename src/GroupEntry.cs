@@ -197,9 +197,9 @@ namespace CalbeRa
                 }
                 // Names are compared with the label text of every other entry, exact and
                 // case-sensitive, so renaming a group to its own name is allowed.
-                foreach (GroupEntry e1 in mParentControl.mEntries)
+                foreach (GroupEntry entry in mParentControl.mEntries)
                 {
-                    if (e1 != this && e1.mNameButton.Text == input.InputText)
+                    if (entry != this && entry.mNameButton.Text == input.InputText)
                     {
                         MessageBox.Show("The group name is not unique.", "Error",
                             MessageBoxButtons.OK, MessageBoxIcon.Error);

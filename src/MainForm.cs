@@ -515,8 +515,8 @@ namespace CalbeRa {
                         else {
                             // After the 18-character prefix (the command plus the "0 " result
                             // token), the rest is the name of the spawn node that was not found.
-                            string time = e.Text.Substring(18);
-                            MessageBox.Show(time + " was not found on the map.", "Failed",
+                            string spawnNodeName = e.Text.Substring(18);
+                            MessageBox.Show(spawnNodeName + " was not found on the map.", "Failed",
                                 MessageBoxButtons.OK, MessageBoxIcon.None);
                         }
                     }
@@ -817,8 +817,8 @@ namespace CalbeRa {
         private void OnHandleRoadMaterialListReceived(string[] roadMaterialList) {
             mRoadMaterials.Clear();
             mRoadMaterials.Add(""); // we want an empty entry so we can use this as an "none" selectable option
-            foreach (string textureList in roadMaterialList) {
-                string t = textureList.Trim();
+            foreach (string roadMaterial in roadMaterialList) {
+                string t = roadMaterial.Trim();
                 if (t.Length > 0) {
                     mRoadMaterials.Add(t);
                 }

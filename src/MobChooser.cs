@@ -35,27 +35,27 @@ namespace CalbeRa
             // FindStringExact matches the whole name and returns -1 when nothing matches. A name
             // the list does not hold, like a null value, is ignored and keeps the current choice,
             // since the chooser always has a mob selected.
-            set { if (value != null) { int k = mMobComboBox.FindStringExact(value.mMobName); if (k != -1) mMobComboBox.SelectedIndex = k; } }
+            set { if (value != null) { int index = mMobComboBox.FindStringExact(value.mMobName); if (index != -1) mMobComboBox.SelectedIndex = index; } }
         }
 
         public float HealthScale 
         {
             // Text that does not parse is reset to 1 in the box and 1 is returned. The defaults
             // here and below match the designer's initial text.
-            get { float mScale; if (float.TryParse(mHealthScale.Text, out mScale)) return mScale; else { mScale = 1; mHealthScale.Text = mScale.ToString(); return mScale; } }
+            get { float result; if (float.TryParse(mHealthScale.Text, out result)) return result; else { result = 1; mHealthScale.Text = result.ToString(); return result; } }
             set { mHealthScale.Text = value.ToString(); }
         }
 
         public float SubSpawnDelay
         {
             // Text that does not parse is reset to 10, the designer default.
-            get { float mScale; if (float.TryParse(mSubSpawnDelay.Text, out mScale)) return mScale; else { mScale = 10; mSubSpawnDelay.Text = mScale.ToString(); return mScale; } }
+            get { float result; if (float.TryParse(mSubSpawnDelay.Text, out result)) return result; else { result = 10; mSubSpawnDelay.Text = result.ToString(); return result; } }
             set { mSubSpawnDelay.Text = value.ToString(); }
         }
 
         public float SubSpawnInterval
         {
-            get { float mScale; if (float.TryParse(mSubSpawnInterval.Text, out mScale)) return mScale; else { mScale = 1; mSubSpawnInterval.Text = mScale.ToString(); return mScale; } }
+            get { float result; if (float.TryParse(mSubSpawnInterval.Text, out result)) return result; else { result = 1; mSubSpawnInterval.Text = result.ToString(); return result; } }
             set { mSubSpawnInterval.Text = value.ToString(); }
         }
 
