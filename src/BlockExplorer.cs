@@ -407,11 +407,9 @@ namespace CalbeRa
 
         protected override void WndProc(ref Message m)
         {
-            const int WM_LBUTTONUP = 0x202;
-
             // Left-button-up goes to the default window procedure first and then also passes
             // through the normal handling.
-            if (m.Msg == WM_LBUTTONUP)
+            if (m.Msg == WinApiConst.WM_LBUTTONUP)
             {
                 DefWndProc(ref m);
             }
@@ -428,8 +426,6 @@ namespace CalbeRa
         /// </summary>
         protected void AddGroup(ListViewGroup lvg)
         {
-            const int LVM_SETGROUPINFO = 0x1093;
-
             Groups.Add(lvg);
             // C# cannot access lvg.ID so we have to jump over a few extra hoops to get it
             int groupId;
@@ -451,7 +447,7 @@ namespace CalbeRa
 
             IntPtr lParam = Marshal.AllocHGlobal(Marshal.SizeOf(group));
             Marshal.StructureToPtr(group, lParam, false);
-            WinApiConst.SendMessage(Handle, LVM_SETGROUPINFO, (IntPtr)groupId, lParam);
+            WinApiConst.SendMessage(Handle, WinApiConst.LVM_SETGROUPINFO, (IntPtr)groupId, lParam);
             // SendMessage returns only after the control has handled the message, so the buffer
             // can be freed here.
             Marshal.FreeHGlobal(lParam);
